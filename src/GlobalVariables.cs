@@ -5,7 +5,7 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Xml.Serialization;
 
-namespace Server
+namespace Server.Global_Variables
 {
  /// <summary>
  /// Shared constants, lookup tables and record types for packet layout, telemetry, EEPROM, tests
@@ -896,7 +896,32 @@ namespace Server
         public enum DeviceType
         {
             Robot = 0,
+            Engineering_file = 1,
         };
+
+        /// <summary>
+        /// Frame byte 2. The debug types are the API_MSG_TYPE_DEBUG_* ids; the others avoid the
+        /// ids listed with them above. The two PERFORM/FINAL members are compared with message ids.
+        /// </summary>
+        public enum GlobalParameterMessageType
+        {
+            MOTORCON_MESSAGE_TYPE_RESPONSE_GET = 1,
+            MOTORCON_MESSAGE_TYPE_RESPONSE_ACKNOWLEDGE = 2,
+            MOTORCON_MESSAGE_TYPE_RESPONSE_TEST = 3,
+            MOTORCON_MESSAGE_TYPE_RESPONSE_BLUETOOTH_GET = 4,
+            PRODUCT_TYPE_RESPONSE_DEBUG_STRING = API_MSG_TYPE_DEBUG_STR,
+            PRODUCT_TYPE_RESPONSE_DEBUG_DATA = API_MSG_TYPE_DEBUG_DATA,
+            MOTORCON_MESSAGE_TYPE_PERFORM_BLUETOOTH_GET = 0xFF,
+            MOTORCON_MESSAGE_TYPE_FINAL_TEST_ENABLE = 13,
+        }
+
+        /// <summary>
+        /// Payload byte of the keep-alive miscellaneous packet.
+        /// </summary>
+        public enum MiscellaneousType
+        {
+            ekm_misc_bluetooth_option_request_wakeup = 1,
+        }
 
         public class ResponseInfoType
         {

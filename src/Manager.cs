@@ -15,7 +15,8 @@ using System.IO.Compression;
 using Server.API;
 using Server.Communication_Types;
 using Server.Device_Types;
-using static GlobalVariables;
+using Server.Global_Variables;
+using static Server.Global_Variables.GlobalVariables;
 
 namespace Server
 {
@@ -792,7 +793,7 @@ namespace Server
         {
             switch (extra_function_type)
             {
-                case ExtraFunctionType.final_test_robot:
+                case ExtraFunctionType.final_test_enable:
                     Robot_api.Final_test_enable();
                     break;
 
@@ -894,7 +895,7 @@ namespace Server
 
                         eeprom_param_index = Get_index_of_enum_value("EepromParameterId", "API_EEPROM_PARAM_ID_SOFTWARE_VERSION");
                         uint software_version = uint.Parse(message);
-                        if (!Robot_api.Robot_set_eeprom_param((byte)eeprom_param_index, software_version))
+                        if (!Robot_api.Robot_set_eeprom_param(eeprom_param_index, software_version))
                         {
                             message = "eeprom set problem - Check communication with robot";
                             Publish(new Events.MainboardReplecementEvent(message, false, false));
@@ -1983,7 +1984,7 @@ namespace Server
         {
             switch (dealer_detail)
             {
-                case DealerDetails.dealer_logo:
+                case DealerDetails.logo_path:
                     string file_name = Path.GetFileName(dealer_logo_path);
                     if (file_name != string.Empty && !File.Exists(@"C:\RenbeLio\Robotools\Project\Files\Company Settings\" + file_name))
                         File.Copy(dealer_logo_path, @"C:\RenbeLio\Robotools\Project\Files\Company Settings\" + file_name);

@@ -6,7 +6,8 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using static GlobalVariables;
+using Server.Global_Variables;
+using static Server.Global_Variables.GlobalVariables;
 
 namespace Server
 {
@@ -503,8 +504,8 @@ namespace Server
                     /// delay in mili second to define rate sampling
                     await Task.Delay(command.Test_Results[result_index].Sampling_delay);
 
-                    if (((command.Test_Results[result_index].Result_values < command.Test_Results[result_index].Required_value_min) ||
-                          (command.Test_Results[result_index].Result_values > command.Test_Results[result_index].Required_value_max))
+                    if (((Convert.ToDouble(command.Test_Results[result_index].Result_values) < command.Test_Results[result_index].Required_value_min) ||
+                          (Convert.ToDouble(command.Test_Results[result_index].Result_values) > command.Test_Results[result_index].Required_value_max))
                           && (required_value_stopwatch.ElapsedMilliseconds < command.Test_Results[result_index].Sampling_timeout))
                     {
                         continue_sampling_condition = true;
@@ -580,8 +581,8 @@ namespace Server
                                 // The final verdict uses Min_expected_value and
                                 // Max_expected_value, which can differ from the required range
                                 // used while sampling.
-                                if ((test_result.Result_values < test_result.Min_expected_value) ||
-                                    (test_result.Result_values > test_result.Max_expected_value))
+                                if ((Convert.ToDouble(test_result.Result_values) < test_result.Min_expected_value) ||
+                                    (Convert.ToDouble(test_result.Result_values) > test_result.Max_expected_value))
                                 {
                                     final_result = TestState.Fail;
                                 }

@@ -1,3 +1,4 @@
+using Server.Global_Variables;
 using System;
 using System.IO;
 using Server;

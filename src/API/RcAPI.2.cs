@@ -1,5 +1,6 @@
 using static Server.GlobalFunctions;
-using static Server.GlobalVariables;
+using Server.Global_Variables;
+using static Server.Global_Variables.GlobalVariables;
 using static Server.Manager;
 
 namespace Server.API

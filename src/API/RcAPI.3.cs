@@ -1,3 +1,4 @@
+using Server.Global_Variables;
 using Server;
 using System;
 using System.Collections.Generic;

@@ -4,6 +4,61 @@ namespace Server.API
 {
     public partial class RcAPI : RobotAPI
     {
+        // Offsets in a miscellaneous reply: the length byte, the two-byte type at 6, data byte n at 7 + n.
+        private const int DATA_LENGTH_POS = Global_Variables.GlobalVariables.COM_PACKET_INDEX_MESSAGE_SIZE;
+        private const int DATA_FORMAT_POS = Global_Variables.GlobalVariables.API_MSG_TYPE_EEPROM_PARAM_GET_INDEX_PARAM_VALUE;
+        private const int DATA_BYTE_1_POS = 8;
+        private const int DATA_BYTE_2_POS = 9;
+        private const int DATA_BYTE_3_POS = 10;
+        private const int DATA_BYTE_4_POS = 11;
+        private const int DATA_BYTE_5_POS = 12;
+        private const int DATA_BYTE_6_POS = 13;
+        private const int DATA_BYTE_7_POS = 14;
+        private const int DATA_BYTE_8_POS = 15;
+        private const int DATA_BYTE_9_POS = 16;
+        private const int DATA_BYTE_10_POS = 17;
+        private const int DATA_BYTE_11_POS = 18;
+        private const int DATA_BYTE_12_POS = 19;
+        private const int DATA_BYTE_13_POS = 20;
+        private const int DATA_BYTE_14_POS = 21;
+        private const int DATA_BYTE_15_POS = 22;
+        private const int DATA_BYTE_16_POS = 23;
+        private const int DATA_BYTE_17_POS = 24;
+        private const int DATA_BYTE_19_POS = 26;
+        private const int DATA_BYTE_20_POS = 27;
+        private const int DATA_BYTE_21_POS = 28;
+        private const int DATA_BYTE_24_POS = 31;
+        private const int DATA_BYTE_28_POS = 35;
+        private const int DATA_BYTE_32_POS = 39;
+        private const int DATA_BYTE_36_POS = 43;
+        private const int DATA_BYTE_40_POS = 47;
+        private const int DATA_BYTE_44_POS = 51;
+        private const int DATA_BYTE_48_POS = 55;
+        private const int DATA_BYTE_49_POS = 56;
+        private const int DATA_BYTE_50_POS = 57;
+        private const int DATA_BYTE_51_POS = 58;
+        private const int DATA_BYTE_52_POS = 59;
+        private const int DATA_BYTE_53_POS = 60;
+        private const int DATA_BYTE_54_POS = 61;
+        private const int DATA_BYTE_55_POS = 62;
+        private const int DATA_BYTE_56_POS = 63;
+        private const int DATA_BYTE_57_POS = 64;
+        private const int DATA_BYTE_58_POS = 65;
+        private const int DATA_BYTE_59_POS = 66;
+        private const int DATA_BYTE_60_POS = 67;
+        private const int DATA_BYTE_61_POS = 68;
+        private const int DATA_BYTE_62_POS = 69;
+        private const int DATA_BYTE_63_POS = 70;
+        private const int DATA_BYTE_64_POS = 71;
+        private const int DATA_BYTE_66_POS = 73;
+        private const int DATA_BYTE_67_POS = 74;
+        private const int DATA_BYTE_68_POS = 75;
+        private const int MASK_BIT_00 = 0x01;
+        private const int MASK_BITS_00_01 = 0x03;
+        private const int MASK_BITS_00_02 = 0x07;
+        private const int MASK_BITS_00_03 = 0x0F;
+        private const int MASK_BITS_00_06 = 0x7F;
+
         /// <summary>
         /// Decodes one miscellaneous reply into the Response_info entry at
         /// API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED. Nothing here clears that entry first, so
@@ -196,7 +251,7 @@ namespace Server.API
                 case MiscellaneousType.battery_current_calibration:
                     {
                         Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, DATA_BYTE_1_POS));
-                        Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, DATA_BYTE_3_POS));
+                        Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, DATA_BYTE_3_POS));
                     }
                     break;
 

@@ -1,3 +1,4 @@
+using Server.Global_Variables;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -181,7 +182,7 @@ namespace Server.API
             // Payload order is direction then pwm for the left side, followed by the same pair for
             // the right side.
             List<byte> params_value = new List<byte> { left_direction, left_pwm, right_direction, right_pwm };
-            Robot_packet_send(this.Robot_prepare_packet_to_send((int)ApiMessageId.mow_motor, 0, 0, params_value));
+            Robot_packet_send(this.Robot_prepare_packet_to_send((int)ApiMessageId.drive_motor, 0, 0, params_value));
         }
 
         /// <summary>
@@ -199,55 +200,55 @@ namespace Server.API
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_MAIN];
             // A zone shows as Active whenever its stored area is nonzero; there is no separate
             // enable flag.
-            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_AREA, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_AREA, GlobalVariables.Eeprom_param_values));
-            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_TRIMMER_ON, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_OVERLAP_DISTANCE, GlobalVariables.Eeprom_param_values));
+            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN, GlobalVariables.Eeprom_param_values));
+            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_TERMINATE_TYPE_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_DISTANCE_METER_ZONE_MAIN, GlobalVariables.Eeprom_param_values));
             // The stored power is shown with an offset of 100; a stored 0 displays as 100 and a
             // stored 20 as 120.
-            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_PWR_MAIN, GlobalVariables.Eeprom_param_values) + 100;
-            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MAIN_CYCLE_INTERVAL, GlobalVariables.Eeprom_param_values));
-            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_FINISH_WITH_BOUNDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_CUTTER_MAIN_ZONE, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN, GlobalVariables.Eeprom_param_values) + 100;
+            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_CYCLE_TIME_INTERVAL_ZONE_MAIN, GlobalVariables.Eeprom_param_values));
+            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_DS_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             // Pass counts are stored zero-based; a stored 0 displays as "1".
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MAIN_ZONE_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_STOP_ON_BOUNDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[15] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_STALL_AMP_MAIN_ZONE, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_ZONE_MAIN, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MIN_ZONE_MAIN, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[15] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             lawn_options_table.Rows.Add(row);
 
             row = lawn_options_table.NewRow();
 
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_A];
-            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_AREA, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_AREA, GlobalVariables.Eeprom_param_values));
-            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_TRIMMER_ON, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_OVERLAP_DISTANCE, GlobalVariables.Eeprom_param_values));
-            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_PWR_ZONE_A, GlobalVariables.Eeprom_param_values) + 100;
-            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_CYCLE_A_INTERVAL, GlobalVariables.Eeprom_param_values));
-            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_FINISH_WITH_BOUNDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_CUTTER_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_SUBZONE_1_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_STOP_ON_BOUNDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[15] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_STALL_AMP_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_A, GlobalVariables.Eeprom_param_values));
+            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_TERMINATE_TYPE_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_DISTANCE_METER_ZONE_A, GlobalVariables.Eeprom_param_values));
+            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_A, GlobalVariables.Eeprom_param_values) + 100;
+            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_CYCLE_TIME_INTERVAL_ZONE_A, GlobalVariables.Eeprom_param_values));
+            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_DS_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_ZONE_A, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MIN_ZONE_A, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[15] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             lawn_options_table.Rows.Add(row);
 
             row = lawn_options_table.NewRow();
 
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_B];
-            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_AREA, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_AREA, GlobalVariables.Eeprom_param_values));
-            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_TRIMMER_ON, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_OVERLAP_DISTANCE, GlobalVariables.Eeprom_param_values));
-            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_PWR_ZONE_B, GlobalVariables.Eeprom_param_values) + 100;
-            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_CYCLE_B_INTERVAL, GlobalVariables.Eeprom_param_values));
-            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_FINISH_WITH_BOUNDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_CUTTER_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_SUBZONE_1_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_STOP_ON_BOUNDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[15] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_STALL_AMP_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_B, GlobalVariables.Eeprom_param_values));
+            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_TERMINATE_TYPE_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_DISTANCE_METER_ZONE_B, GlobalVariables.Eeprom_param_values));
+            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_B, GlobalVariables.Eeprom_param_values) + 100;
+            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_CYCLE_TIME_INTERVAL_ZONE_B, GlobalVariables.Eeprom_param_values));
+            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_DS_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_ZONE_B, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MIN_ZONE_B, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[15] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             lawn_options_table.Rows.Add(row);
 
 
@@ -256,72 +257,72 @@ namespace Server.API
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_1];
             // A subzone counts as Active only when both its area and its overlap distance to the
             // main zone are nonzero.
-            row[1] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB1_AREA, GlobalVariables.Eeprom_param_values) != 0 && GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB1_OVERLAP_DISTANCE_TO_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0) ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB1_AREA, GlobalVariables.Eeprom_param_values));
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB1_OVERLAP_DISTANCE_TO_ZONE_MAIN, GlobalVariables.Eeprom_param_values));
-            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_PWR_SUBZONE_1, GlobalVariables.Eeprom_param_values) + 100;
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_CUTTER_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB1_ZONE_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MAIN_SUBZONE_1_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[1] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0 && GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0) ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values));
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values));
+            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) + 100;
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_SUBZONE_1, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) + 1).ToString();
             // The weed cutter value is shown as the raw stored number rather than as Enable or
             // Disable.
-            row[11] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_WEED_CUTTER_SUBZONE_1, GlobalVariables.Eeprom_param_values).ToString();
+            row[11] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_LENGTH_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values).ToString();
             // Marker ids go through Convert_marker_id_robot_to_pc, so the displayed id can differ
             // from the stored one.
-            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB1_START_MARKER_ID, GlobalVariables.Eeprom_param_values));
-            row[13] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB1_END_MARKER_ID, GlobalVariables.Eeprom_param_values));
-            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB1_STOP_ON_BOUNDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[15] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_STALL_AMP_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_ENTER_MARKER_ID_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values));
+            row[13] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_EXIT_MARKER_ID_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values));
+            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[15] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             lawn_options_table.Rows.Add(row);
 
 
             row = lawn_options_table.NewRow();
 
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_2];
-            row[1] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB2_AREA, GlobalVariables.Eeprom_param_values) != 0 && GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB2_OVERLAP_DISTANCE_TO_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0) ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB2_AREA, GlobalVariables.Eeprom_param_values));
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB2_OVERLAP_DISTANCE_TO_ZONE_MAIN, GlobalVariables.Eeprom_param_values));
-            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_PWR_SUBZONE_2, GlobalVariables.Eeprom_param_values) + 100;
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_CUTTER_SUBZONE_2, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB2_ZONE_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MAIN_SUBZONE_2_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[11] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_WEED_CUTTER_SUBZONE_2, GlobalVariables.Eeprom_param_values).ToString();
-            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB2_START_MARKER_ID, GlobalVariables.Eeprom_param_values));
-            row[13] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB2_END_MARKER_ID, GlobalVariables.Eeprom_param_values));
-            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB2_STOP_ON_BOUNDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[1] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) != 0 && GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) != 0) ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values));
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values));
+            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) + 100;
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_SUBZONE_2, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[11] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_LENGTH_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values).ToString();
+            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_ENTER_MARKER_ID_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values));
+            row[13] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_EXIT_MARKER_ID_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values));
+            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             lawn_options_table.Rows.Add(row);
 
             row = lawn_options_table.NewRow();
 
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_3];
-            row[1] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB3_AREA, GlobalVariables.Eeprom_param_values) != 0 && GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB3_OVERLAP_DISTANCE_TO_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0) ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB3_AREA, GlobalVariables.Eeprom_param_values));
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB3_OVERLAP_DISTANCE_TO_ZONE_MAIN, GlobalVariables.Eeprom_param_values));
-            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_PWR_SUBZONE_3, GlobalVariables.Eeprom_param_values) + 100;
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_CUTTER_SUBZONE_3, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB3_ZONE_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MAIN_SUBZONE_3_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[11] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_WEED_CUTTER_SUBZONE_3, GlobalVariables.Eeprom_param_values).ToString();
-            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB3_START_MARKER_ID, GlobalVariables.Eeprom_param_values));
-            row[13] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB3_END_MARKER_ID, GlobalVariables.Eeprom_param_values));
-            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB3_STOP_ON_BOUNDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[1] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) != 0 && GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) != 0) ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values));
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values));
+            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) + 100;
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_SUBZONE_3, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[11] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_LENGTH_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values).ToString();
+            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_ENTER_MARKER_ID_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values));
+            row[13] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_EXIT_MARKER_ID_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values));
+            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             lawn_options_table.Rows.Add(row);
 
 
             row = lawn_options_table.NewRow();
 
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_4];
-            row[1] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB4_AREA, GlobalVariables.Eeprom_param_values) != 0 && GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB4_OVERLAP_DISTANCE_TO_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0) ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB4_AREA, GlobalVariables.Eeprom_param_values));
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB4_OVERLAP_DISTANCE_TO_ZONE_MAIN, GlobalVariables.Eeprom_param_values));
-            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_PWR_SUBZONE_4, GlobalVariables.Eeprom_param_values) + 100;
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_CUTTER_SUBZONE_4, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB4_ZONE_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MAIN_SUBZONE_4_PASSES_COUNT, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[11] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_WEED_CUTTER_SUBZONE_4, GlobalVariables.Eeprom_param_values).ToString();
-            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB4_START_MARKER_ID, GlobalVariables.Eeprom_param_values));
-            row[13] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUB4_END_MARKER_ID, GlobalVariables.Eeprom_param_values));
-            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEBUG_SUB4_STOP_ON_BOUNDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[1] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) != 0 && GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) != 0) ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values));
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values));
+            row[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) + 100;
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_SUBZONE_4, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[10] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[11] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_LENGTH_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values).ToString();
+            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_ENTER_MARKER_ID_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values));
+            row[13] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_EXIT_MARKER_ID_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values));
+            row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             lawn_options_table.Rows.Add(row);
 
             return lawn_options_table;
@@ -335,7 +336,7 @@ namespace Server.API
         {
             GlobalVariables.LawnOptionsInfo info = new GlobalVariables.LawnOptionsInfo();
 
-            info.program_enable = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_LAWN_EXECUTION_SCHEME, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
+            info.program_enable = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
             // The program enable option is offered only when the robot reports at most 509 EEPROM
             // entries.
             info.show_program_enable = GlobalVariables.Number_of_eeproms_in_robot <= 509 ? true : false;
@@ -343,44 +344,44 @@ namespace Server.API
             // Deactivation days form a bitmask with bit 0 for Sunday through bit 6 for Saturday.
             // For example, a stored 65 (1 + 64) marks Sunday and Saturday as inactive.
             info.inactive_days[(int)GlobalVariables.Days.SUNDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)
-                EepromParameterId.API_EEPROM_PARAM_ID_DEACTIVATION_DAYS, GlobalVariables.Eeprom_param_values) & 1) == 1;
-            info.inactive_days[(int)GlobalVariables.Days.MONDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEACTIVATION_DAYS, GlobalVariables.Eeprom_param_values) & 2) == 2;
-            info.inactive_days[(int)GlobalVariables.Days.TUESDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEACTIVATION_DAYS, GlobalVariables.Eeprom_param_values) & 4) == 4;
-            info.inactive_days[(int)GlobalVariables.Days.WEDNESDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEACTIVATION_DAYS, GlobalVariables.Eeprom_param_values) & 8) == 8;
-            info.inactive_days[(int)GlobalVariables.Days.THURSDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEACTIVATION_DAYS, GlobalVariables.Eeprom_param_values) & 16) == 16;
-            info.inactive_days[(int)GlobalVariables.Days.FRIDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEACTIVATION_DAYS, GlobalVariables.Eeprom_param_values) & 32) == 32;
-            info.inactive_days[(int)GlobalVariables.Days.SATURDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_DEACTIVATION_DAYS, GlobalVariables.Eeprom_param_values) & 64) == 64;
+                EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & 1) == 1;
+            info.inactive_days[(int)GlobalVariables.Days.MONDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & 2) == 2;
+            info.inactive_days[(int)GlobalVariables.Days.TUESDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & 4) == 4;
+            info.inactive_days[(int)GlobalVariables.Days.WEDNESDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & 8) == 8;
+            info.inactive_days[(int)GlobalVariables.Days.THURSDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & 16) == 16;
+            info.inactive_days[(int)GlobalVariables.Days.FRIDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & 32) == 32;
+            info.inactive_days[(int)GlobalVariables.Days.SATURDAY] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & 64) == 64;
 
-            info.incative_time1_enable = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_TIMER_1_IS_ON, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
-            info.incative_time2_enable = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_TIMER_2_IS_ON, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
+            info.incative_time1_enable = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_1, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
+            info.incative_time2_enable = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_2, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
 
             // The stored value fills the minutes argument of TimeSpan(hours, minutes, seconds),
             // and values of 60 or more roll into hours; for example, 90 becomes 01:30.
             info.inactive_hour_from_1 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id(
-                (int)EepromParameterId.API_EEPROM_PARAM_ID_TIMER_START_HOUR_1, GlobalVariables.Eeprom_param_values), 0);
+                (int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_FROM, GlobalVariables.Eeprom_param_values), 0);
             info.inactive_hour_to_1 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id(
-                (int)EepromParameterId.API_EEPROM_PARAM_ID_TIMER_STOP_HOUR_1, GlobalVariables.Eeprom_param_values), 0);
+                (int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_TO, GlobalVariables.Eeprom_param_values), 0);
             info.inactive_hour_from_2 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id(
-                (int)EepromParameterId.API_EEPROM_PARAM_ID_TIMER_START_HOUR_2, GlobalVariables.Eeprom_param_values), 0);
+                (int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_FROM, GlobalVariables.Eeprom_param_values), 0);
             info.inactive_hour_to_2 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id(
-                (int)EepromParameterId.API_EEPROM_PARAM_ID_TIMER_STOP_HOUR_2, GlobalVariables.Eeprom_param_values), 0);
+                (int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_TO, GlobalVariables.Eeprom_param_values), 0);
 
             // Each program zone is enabled when its stored flag is nonzero, and the flags are
-            // indexed by the ProgramZone enum.
-            info.program_zones_enabled[(int)GlobalVariables.ProgramZone.PROGRAM_ZONE_MAIN] = 
-                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_PROGRAM_ENABLE, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
-            info.program_zones_enabled[(int)GlobalVariables.ProgramZone.PROGRAM_ZONE_A] =
-                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_PROGRAM_ENABLE, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
-            info.program_zones_enabled[(int)GlobalVariables.ProgramZone.PROGRAM_ZONE_B] =
-                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_PROGRAM_ENABLE, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
-            info.program_zones_enabled[(int)GlobalVariables.ProgramZone.PROGRAM_ZONE_SUB_1] =
-                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB_1_PROGRAM_ENABLE, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
-            info.program_zones_enabled[(int)GlobalVariables.ProgramZone.PROGRAM_ZONE_SUB_2] =
-                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB_2_PROGRAM_ENABLE, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
-            info.program_zones_enabled[(int)GlobalVariables.ProgramZone.PROGRAM_ZONE_SUB_3] =
-                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB_3_PROGRAM_ENABLE, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
-            info.program_zones_enabled[(int)GlobalVariables.ProgramZone.PROGRAM_ZONE_SUB_4] =
-                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_SUB_4_PROGRAM_ENABLE, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
+            // indexed by the Zones enum.
+            info.program_zones_enabled[(int)GlobalVariables.Zones.ZONE_MAIN] = 
+                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
+            info.program_zones_enabled[(int)GlobalVariables.Zones.ZONE_A] =
+                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
+            info.program_zones_enabled[(int)GlobalVariables.Zones.ZONE_B] =
+                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
+            info.program_zones_enabled[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_1] =
+                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
+            info.program_zones_enabled[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_2] =
+                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
+            info.program_zones_enabled[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_3] =
+                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
+            info.program_zones_enabled[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_4] =
+                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) != 0 ? true : false;
 
             return info;
         }

@@ -1,3 +1,4 @@
+using Server.Global_Variables;
 using System;
 using System.Data;
 
@@ -5,7 +6,6 @@ namespace Server.API
 {
     public partial class RcAPI : RobotAPI
     {
-        private static readonly object lockObj = new object();
 
         /// <summary>
         /// Values are positional from 1, so inserting a member renumbers every later id.

@@ -1,3 +1,4 @@
+using Server.Global_Variables;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,10 +23,10 @@ namespace Server.API
             GlobalVariables.Eeprom_param_values = new List<GlobalVariables.APIEepromParameterType>();
 
             Thread.Sleep(10);
-            // Creates one entry per id from 0 up to, but not including, the largest ApiMessageId
+            // Creates one entry per id from 0 up to and including the largest ApiMessageId
             // value, so an entry's position in Response_info equals its api_message_id. If the
-            // largest value were 40, entries 0 to 39 would exist.
-            for (int i = 0; i < Enum.GetValues(typeof(ApiMessageId)).Cast<int>().Max(); i++)
+            // largest value were 40, entries 0 to 40 would exist.
+            for (int i = 0; i <= Enum.GetValues(typeof(ApiMessageId)).Cast<int>().Max(); i++)
             {
                 GlobalVariables.ResponseInfoType res = new GlobalVariables.ResponseInfoType();
                 res.api_message_id = i;

@@ -1,3 +1,4 @@
+using Server.Global_Variables;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -176,7 +177,7 @@ namespace Server.API
                 case (MiscellaneousType.battery_current_calibration):
                     {
                         Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
+                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
                     }
                     break;
 

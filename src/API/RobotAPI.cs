@@ -8,7 +8,8 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using static GlobalVariables;
+using Server.Global_Variables;
+using static Server.Global_Variables.GlobalVariables;
 
 namespace Server.API
 {
@@ -82,6 +83,10 @@ namespace Server.API
         /// The regular thread that handles outgoing messages.
         /// </summary>
         private static Thread outgoing_communication_handler_thread;
+        // Set while a new API object stops the threads of the one before; both loops wake at least
+        // every THREAD_STOP_CHECK_TIME ms to see it.
+        private static volatile bool communication_threads_stop;
+        private const int THREAD_STOP_CHECK_TIME = 100;
 
         /// <summary>
         /// acknowledge_recived_auto_reset_event - acknowledge_recived auto reset event
@@ -279,8 +284,11 @@ namespace Server.API
                 outgoing_packets_queue = new OutgoingPacketsQueue();
             Bit_test_id = 0;
 
-            if (incoming_communication_buffer_handler_thread != null)
-                incoming_communication_buffer_handler_thread.Abort();
+            // The threads of an API object built before this one stop before the new ones start.
+            communication_threads_stop = true;
+            incoming_communication_buffer_handler_thread?.Join();
+            outgoing_communication_handler_thread?.Join();
+            communication_threads_stop = false;
 
             incoming_communication_buffer_handler_thread = new Thread(Incoming_communication_handler)
             {
@@ -288,9 +296,6 @@ namespace Server.API
                 Name = "Robot Api Incomming thread"
             };
             incoming_communication_buffer_handler_thread.Start();
-
-            if (outgoing_communication_handler_thread != null)
-                outgoing_communication_handler_thread.Abort();
 
             outgoing_communication_handler_thread = new Thread(Outgoing_communication_handler)
             {
@@ -355,13 +360,13 @@ namespace Server.API
             byte incoming_packet_index = 0;
             // Parser states: 0 hunts for the start word, 1 takes the length byte, 2 checks the
             // message type, and 3 collects bytes until the declared length is reached.
-            while (true)
+            while (!communication_threads_stop)
             {
                 // The wait only happens when the communication device exposes an event; without
                 // one the loop spins and reads nothing.
                 if (Robot_communication_device.Incoming_byte_auto_reset_event != null)
                 {
-                    Robot_communication_device.Incoming_byte_auto_reset_event.WaitOne();
+                    Robot_communication_device.Incoming_byte_auto_reset_event.WaitOne(THREAD_STOP_CHECK_TIME);
                     // The device fills a cyclic buffer, and this reader follows it with its own
                     // read_index until it catches up with the writer's index.
                     while (Robot_communication_device.Receive_buffer_cyclic_index != read_index)
@@ -376,7 +381,7 @@ namespace Server.API
                         {
                             case 0:
                                 {
-                                    if (data == (byte)GlobalVariables.GlobalParameterMessageFormat.PROGRAM_PACKET_START_WORD0)
+                                    if (data == (byte)GlobalVariables.API_MSG_PREAMBLE)
                                     {
                                         incoming_packet[0] = data;
                                         incoming_packet_state = 1;
@@ -475,12 +480,12 @@ namespace Server.API
         /// The goal is to empty thread synchronously - to avoid robot incoming buffer overflow  
         public override void Outgoing_communication_handler()
         {
-            while (true)
+            while (!communication_threads_stop)
             {
                 // The queue signals this event whenever packets are added. Packets are then sent
                 // one at a time until the queue is empty, so the robot receives at most one frame
                 // per Write call.
-                outgoing_packets_queue.m_outgoing_communication_auto_reset_event.WaitOne();
+                outgoing_packets_queue.m_outgoing_communication_auto_reset_event.WaitOne(THREAD_STOP_CHECK_TIME);
                 int count = outgoing_packets_queue.Count;
 
                 while (count > 0)
@@ -652,7 +657,7 @@ namespace Server.API
             // A frame is accepted only when it starts with the start word, has a nonzero length,
             // and its last byte (at length - 1) equals the checksum computed over that length.
             // Rejected frames only increment fail.
-            if ((incoming_packet[0] == (byte)GlobalVariables.GlobalParameterMessageFormat.PROGRAM_PACKET_START_WORD0) && 
+            if ((incoming_packet[0] == (byte)GlobalVariables.API_MSG_PREAMBLE) && 
                 (incoming_packet[1] > 0) && 
                 (incoming_packet[incoming_packet[1] - 1] == GlobalFunctions.Check_sum(incoming_packet, incoming_packet[1])))
             {
@@ -774,8 +779,8 @@ namespace Server.API
                           Manager.Api_params_returned.Set();
                           // Response_info is indexed by the API id byte, so every id the robot can
                           // send must have an entry in Manager.Response_info.
-                          Response_info[apiId].packet_id[0] = incoming_packet[(int)(PacketParameters.parameter_1)];
-                          Response_info[apiId].packet_id[1] = incoming_packet[(int)(PacketParameters.parameter_2)];
+                          Response_info[apiId].packet_id[0] = incoming_packet[COM_PACKET_INDEX_INDICATION_1];
+                          Response_info[apiId].packet_id[1] = incoming_packet[COM_PACKET_INDEX_INDICATION_2];
 
                       } break;
                     default:
@@ -813,7 +818,7 @@ namespace Server.API
         {
             // A reply counts only when its two packet-id bytes match the ids of the last packet
             // sent with random ids. Replies to earlier requests are ignored.
-            if (incoming_packet[(int)(PacketParameters.parameter_1)] == Packet_id_1 && incoming_packet[(int)(PacketParameters.parameter_2)] == Packet_id_2)
+            if (incoming_packet[COM_PACKET_INDEX_INDICATION_1] == Packet_id_1 && incoming_packet[COM_PACKET_INDEX_INDICATION_2] == Packet_id_2)
             {
                 int parameter_index = 1;
                 // Slot 0 receives the value count. Seven bytes of the frame are framing, and each
@@ -854,11 +859,11 @@ namespace Server.API
         /// <param name="incoming_packet">The incoming packet.</param>
         public virtual void Analyze_incoming_acknowledge_message(byte[] incoming_packet)
         {
-            Response_info[Manager.Get_robot_api_message_id("acknowledge")].api_parameters[0].parameter = incoming_packet[(int)(PacketParameters.parameter_1)];
-            Response_info[Manager.Get_robot_api_message_id("acknowledge")].api_parameters[1].parameter = incoming_packet[(int)(PacketParameters.parameter_2)];
+            Response_info[Manager.Get_robot_api_message_id("acknowledge")].api_parameters[0].parameter = incoming_packet[COM_PACKET_INDEX_INDICATION_1];
+            Response_info[Manager.Get_robot_api_message_id("acknowledge")].api_parameters[1].parameter = incoming_packet[COM_PACKET_INDEX_INDICATION_2];
             // The acknowledge event is set only when the ids match, but the ids received are
             // recorded in slots 0 and 1 even when they do not match.
-            if (incoming_packet[(int)(PacketParameters.parameter_1)] == Packet_id_1 && incoming_packet[(int)(PacketParameters.parameter_2)] == Packet_id_2)
+            if (incoming_packet[COM_PACKET_INDEX_INDICATION_1] == Packet_id_1 && incoming_packet[COM_PACKET_INDEX_INDICATION_2] == Packet_id_2)
             {
                 Acknowledge_recived_auto_reset_event.Set();
             }          
@@ -958,12 +963,12 @@ namespace Server.API
             //the debug data must be received only if the robot is connected
             if (Manager.Robot_info.Is_connected)
             {
-                switch (incoming_packet[(int)PacketParameters.message_type_id])
+                switch (incoming_packet[COM_PACKET_INDEX_MESSAGE_TYPE])
                 {
                     case 9:
                         {
                             //debug string :  ==> parameters: id + string length,string type,the complete final 
-                            debug_raw_data = enc.GetString(incoming_packet, 3, (int)(incoming_packet[(int)PacketParameters.length] - 3 - 1)); // remove the final 'debug string ENTER'
+                            debug_raw_data = enc.GetString(incoming_packet, 3, (int)(incoming_packet[COM_PACKET_INDEX_MESSAGE_SIZE] - 3 - 1)); // remove the final 'debug string ENTER'
                         }break;
                     case 10:
                         {
@@ -977,7 +982,7 @@ namespace Server.API
                                         // printed as a signed value. This case publishes its
                                         // result immediately and then again after the table lookup
                                         // below.
-                                        for (int i = 1; i < incoming_packet[(int)PacketParameters.length] - 3 - 2; i++)
+                                        for (int i = 1; i < incoming_packet[COM_PACKET_INDEX_MESSAGE_SIZE] - 3 - 2; i++)
                                         {
                                             debug_raw_data = debug_raw_data + GlobalFunctions.Convert_ubyte_to_sbyte(incoming_packet[3 + i]) + " ";
                                         }
@@ -986,7 +991,7 @@ namespace Server.API
                                 case 1:
                                     {   //short
                                         debug_raw_data = String.Empty;
-                                        for (int i = 1; i < (incoming_packet[(int)PacketParameters.length] - 3 - 2); i += 2)
+                                        for (int i = 1; i < (incoming_packet[COM_PACKET_INDEX_MESSAGE_SIZE] - 3 - 2); i += 2)
                                         {
                                             byte[] arr = { incoming_packet[3 + i], incoming_packet[3 + i + 1] };
                                             debug_raw_data = debug_raw_data + GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(arr, 0)) + " ";
@@ -995,7 +1000,7 @@ namespace Server.API
                                 case 2:
                                     {  //long 
                                         debug_raw_data = String.Empty;
-                                        for (int i = 1; i < incoming_packet[(int)PacketParameters.length] - 3 - 2; i += 4)
+                                        for (int i = 1; i < incoming_packet[COM_PACKET_INDEX_MESSAGE_SIZE] - 3 - 2; i += 4)
                                         {
                                             byte[] arr = { incoming_packet[3 + i], incoming_packet[3 + i + 1], incoming_packet[3 + i + 2], incoming_packet[3 + i + 3] };
                                             debug_raw_data = debug_raw_data + GlobalFunctions.Convert_ulong_to_slong(GlobalFunctions.Convert_byte_array_to_ulong_value(arr, 0)) + " ";
@@ -1189,7 +1194,7 @@ namespace Server.API
                     packet_id2 = Packet_id_2;
                 }
             List<byte> outgoing_packet = new List<byte>();
-            outgoing_packet.Add((byte)GlobalVariables.GlobalParameterMessageFormat.PROGRAM_PACKET_START_WORD0);
+            outgoing_packet.Add((byte)GlobalVariables.API_MSG_PREAMBLE);
             // The length byte counts every byte including the checksum. It is filled in once the
             // payload is complete.
             outgoing_packet.Add(0); // length, set later
@@ -1285,10 +1290,10 @@ namespace Server.API
             }
             // The added one accounts for the checksum byte. A packet longer than 255 bytes wraps
             // this length byte.
-            outgoing_packet[(int)PacketParameters.length] = (byte)(outgoing_packet.Count() + 1);
+            outgoing_packet[COM_PACKET_INDEX_MESSAGE_SIZE] = (byte)(outgoing_packet.Count() + 1);
             // The checksum is computed over the first length bytes, while the array holds one
             // fewer. The receiver uses the same rule when it checks incoming frames.
-            outgoing_packet.Add(GlobalFunctions.Check_sum(outgoing_packet.ToArray(), outgoing_packet[(int)PacketParameters.length]));
+            outgoing_packet.Add(GlobalFunctions.Check_sum(outgoing_packet.ToArray(), outgoing_packet[COM_PACKET_INDEX_MESSAGE_SIZE]));
             return outgoing_packet.ToArray();
            
         }

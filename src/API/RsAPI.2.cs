@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
-using static Server.GlobalVariables;
+using Server.Global_Variables;
+using static Server.Global_Variables.GlobalVariables;
 using static Server.GlobalFunctions;
 
 namespace Server.API

@@ -1,3 +1,4 @@
+using Server.Global_Variables;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -192,9 +193,9 @@ namespace Server.API
         {
             bool response = true;
 
-            if (Convert.ToInt64(lawn_options_info.program_enable) != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MAIN_GW_ENABLED, GlobalVariables.Eeprom_param_values))
+            if (Convert.ToInt64(lawn_options_info.program_enable) != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM, GlobalVariables.Eeprom_param_values))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_MAIN_GW_ENABLED, Convert.ToUInt32(lawn_options_info.program_enable));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM, Convert.ToUInt32(lawn_options_info.program_enable));
             }
 
             // Each day index 0 to 6, starting at Sunday, sets that day's bit. Example: Sunday and
@@ -202,89 +203,89 @@ namespace Server.API
             // clear.
             int inactive_days = 0;
 
-            inactive_days |= lawn_options_info.inactive_days[0] ? (int)activeDaysBitmap.API_MOW_DAY_SUNDAY_DEFAULT_BITMAP : 0;
-            inactive_days |= lawn_options_info.inactive_days[1] ? (int)activeDaysBitmap.API_MOW_DAY_MONDAY_DEFAULT_BITMAP : 0;
-            inactive_days |= lawn_options_info.inactive_days[2] ? (int)activeDaysBitmap.API_MOW_DAY_TUESDAY_DEFAULT_BITMAP : 0;
-            inactive_days |= lawn_options_info.inactive_days[3] ? (int)activeDaysBitmap.API_MOW_DAY_WEDNESDAY_DEFAULT_BITMAP : 0;
-            inactive_days |= lawn_options_info.inactive_days[4] ? (int)activeDaysBitmap.API_MOW_DAY_THURSDAY_DEFAULT_BITMAP : 0;
-            inactive_days |= lawn_options_info.inactive_days[5] ? (int)activeDaysBitmap.API_MOW_DAY_FRIDAY_DEFAULT_BITMAP : 0;
-            inactive_days |= lawn_options_info.inactive_days[6] ? (int)activeDaysBitmap.API_MOW_DAY_SATURDAY_DEFAULT_BITMAP : 0;
+            inactive_days |= lawn_options_info.inactive_days[0] ? (int)InactiveDaysBitmap.SUNDAY : 0;
+            inactive_days |= lawn_options_info.inactive_days[1] ? (int)InactiveDaysBitmap.MONDAY : 0;
+            inactive_days |= lawn_options_info.inactive_days[2] ? (int)InactiveDaysBitmap.TUESDAY : 0;
+            inactive_days |= lawn_options_info.inactive_days[3] ? (int)InactiveDaysBitmap.WEDNESDAY : 0;
+            inactive_days |= lawn_options_info.inactive_days[4] ? (int)InactiveDaysBitmap.THURSDAY : 0;
+            inactive_days |= lawn_options_info.inactive_days[5] ? (int)InactiveDaysBitmap.FRIDAY : 0;
+            inactive_days |= lawn_options_info.inactive_days[6] ? (int)InactiveDaysBitmap.SATURDAY : 0;
 
             // The whole bitmap is compared and written as one value, so any bits outside the seven
             // days that are stored now are cleared by this write.
-            if (inactive_days != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_DAYS_BITMAP, GlobalVariables.Eeprom_param_values))
+            if (inactive_days != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_DAYS_BITMAP, (uint)inactive_days);
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, (uint)inactive_days);
             }
 
-            if (Convert.ToInt64(lawn_options_info.incative_time1_enable) != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_1_ENABLED, GlobalVariables.Eeprom_param_values))
+            if (Convert.ToInt64(lawn_options_info.incative_time1_enable) != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_1, GlobalVariables.Eeprom_param_values))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_1_ENABLED, Convert.ToUInt32(lawn_options_info.incative_time1_enable));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_1, Convert.ToUInt32(lawn_options_info.incative_time1_enable));
             }
 
-            if (Convert.ToInt64(lawn_options_info.incative_time2_enable) != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_2_ENABLED, GlobalVariables.Eeprom_param_values))
+            if (Convert.ToInt64(lawn_options_info.incative_time2_enable) != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_2, GlobalVariables.Eeprom_param_values))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_2_ENABLED, Convert.ToUInt32(lawn_options_info.incative_time2_enable));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_2, Convert.ToUInt32(lawn_options_info.incative_time2_enable));
             }
 
             // Times are stored as minutes since midnight. Example: 07:30 is stored as 450. The
             // cast truncates, so seconds in the TimeSpan are dropped on write yet make the
             // comparison unequal, which writes again.
-            if (lawn_options_info.inactive_hour_from_1.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id( (int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_1_FROM, GlobalVariables.Eeprom_param_values))
+            if (lawn_options_info.inactive_hour_from_1.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id( (int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_FROM, GlobalVariables.Eeprom_param_values))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_1_FROM, Convert.ToUInt32(lawn_options_info.inactive_hour_from_1.TotalMinutes));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_FROM, Convert.ToUInt32(lawn_options_info.inactive_hour_from_1.TotalMinutes));
             }
 
-            if (lawn_options_info.inactive_hour_to_1.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_1_TO, GlobalVariables.Eeprom_param_values))
+            if (lawn_options_info.inactive_hour_to_1.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_TO, GlobalVariables.Eeprom_param_values))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_1_TO, Convert.ToUInt32(lawn_options_info.inactive_hour_to_1.TotalMinutes));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_TO, Convert.ToUInt32(lawn_options_info.inactive_hour_to_1.TotalMinutes));
             }
 
-            if (lawn_options_info.inactive_hour_from_2.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_2_FROM, GlobalVariables.Eeprom_param_values))
+            if (lawn_options_info.inactive_hour_from_2.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_FROM, GlobalVariables.Eeprom_param_values))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_2_FROM, Convert.ToUInt32(lawn_options_info.inactive_hour_from_2.TotalMinutes));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_FROM, Convert.ToUInt32(lawn_options_info.inactive_hour_from_2.TotalMinutes));
             }
 
-            if (lawn_options_info.inactive_hour_to_2.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_2_TO, GlobalVariables.Eeprom_param_values))
+            if (lawn_options_info.inactive_hour_to_2.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_TO, GlobalVariables.Eeprom_param_values))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_2_TO, Convert.ToUInt32(lawn_options_info.inactive_hour_to_2.TotalMinutes));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_TO, Convert.ToUInt32(lawn_options_info.inactive_hour_to_2.TotalMinutes));
             }
 
             // Stored zone flags are treated as true when nonzero, so a stored 2 counts as enabled
             // and is not rewritten to 1.
-            if (lawn_options_info.program_zones_enabled[0] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_ENABLED, GlobalVariables.Eeprom_param_values) != 0))
+            if (lawn_options_info.program_zones_enabled[0] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_ENABLED, Convert.ToUInt32(lawn_options_info.program_zones_enabled[0]));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN, Convert.ToUInt32(lawn_options_info.program_zones_enabled[0]));
             }
 
-            if (lawn_options_info.program_zones_enabled[1] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_ENABLED, GlobalVariables.Eeprom_param_values) != 0))
+            if (lawn_options_info.program_zones_enabled[1] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_A, GlobalVariables.Eeprom_param_values) != 0))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_ENABLED, Convert.ToUInt32(lawn_options_info.program_zones_enabled[1]));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_A, Convert.ToUInt32(lawn_options_info.program_zones_enabled[1]));
             }
 
-            if (lawn_options_info.program_zones_enabled[2] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_ENABLED, GlobalVariables.Eeprom_param_values) != 0))
+            if (lawn_options_info.program_zones_enabled[2] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_B, GlobalVariables.Eeprom_param_values) != 0))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_ENABLED, Convert.ToUInt32(lawn_options_info.program_zones_enabled[2]));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_B, Convert.ToUInt32(lawn_options_info.program_zones_enabled[2]));
             }
 
-            if (lawn_options_info.program_zones_enabled[3] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_ENABLED, GlobalVariables.Eeprom_param_values) != 0))
+            if (lawn_options_info.program_zones_enabled[3] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_ENABLED, Convert.ToUInt32(lawn_options_info.program_zones_enabled[3]));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_1, Convert.ToUInt32(lawn_options_info.program_zones_enabled[3]));
             }
 
-            if (lawn_options_info.program_zones_enabled[4] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_ENABLED, GlobalVariables.Eeprom_param_values) != 0))
+            if (lawn_options_info.program_zones_enabled[4] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) != 0))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_ENABLED, Convert.ToUInt32(lawn_options_info.program_zones_enabled[4]));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_2, Convert.ToUInt32(lawn_options_info.program_zones_enabled[4]));
             }
 
-            if (lawn_options_info.program_zones_enabled[5] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_ENABLED, GlobalVariables.Eeprom_param_values) != 0))
+            if (lawn_options_info.program_zones_enabled[5] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) != 0))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_ENABLED, Convert.ToUInt32(lawn_options_info.program_zones_enabled[5]));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_3, Convert.ToUInt32(lawn_options_info.program_zones_enabled[5]));
             }
 
-            if (lawn_options_info.program_zones_enabled[6] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_ENABLED, GlobalVariables.Eeprom_param_values) != 0))
+            if (lawn_options_info.program_zones_enabled[6] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) != 0))
             {
-                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_ENABLED, Convert.ToUInt32(lawn_options_info.program_zones_enabled[6]));
+                response &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_4, Convert.ToUInt32(lawn_options_info.program_zones_enabled[6]));
             }
 
             return response;
@@ -298,36 +299,36 @@ namespace Server.API
         {
             GlobalVariables.LawnOptionsInfo lawn_options_info = new GlobalVariables.LawnOptionsInfo();
 
-            lawn_options_info.program_enable = Convert.ToBoolean(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MAIN_GW_ENABLED, GlobalVariables.Eeprom_param_values));
+            lawn_options_info.program_enable = Convert.ToBoolean(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM, GlobalVariables.Eeprom_param_values));
             // The program enable option is shown only when the robot reports fewer than 475 EEPROM
             // parameters.
             lawn_options_info.show_program_enable = GlobalVariables.Number_of_eeproms_in_robot < 475;
 
             // A day counts as checked only when its whole bitmap mask is set.
-            lawn_options_info.inactive_days[0] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_DAYS_BITMAP, GlobalVariables.Eeprom_param_values) & (uint)activeDaysBitmap.API_MOW_DAY_SUNDAY_DEFAULT_BITMAP) == (uint)activeDaysBitmap.API_MOW_DAY_SUNDAY_DEFAULT_BITMAP;
-            lawn_options_info.inactive_days[1] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_DAYS_BITMAP, GlobalVariables.Eeprom_param_values) & (uint)activeDaysBitmap.API_MOW_DAY_MONDAY_DEFAULT_BITMAP) == (uint)activeDaysBitmap.API_MOW_DAY_MONDAY_DEFAULT_BITMAP;
-            lawn_options_info.inactive_days[2] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_DAYS_BITMAP, GlobalVariables.Eeprom_param_values) & (uint)activeDaysBitmap.API_MOW_DAY_TUESDAY_DEFAULT_BITMAP) == (uint)activeDaysBitmap.API_MOW_DAY_TUESDAY_DEFAULT_BITMAP;
-            lawn_options_info.inactive_days[3] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_DAYS_BITMAP, GlobalVariables.Eeprom_param_values) & (uint)activeDaysBitmap.API_MOW_DAY_WEDNESDAY_DEFAULT_BITMAP) == (uint)activeDaysBitmap.API_MOW_DAY_WEDNESDAY_DEFAULT_BITMAP;
-            lawn_options_info.inactive_days[4] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_DAYS_BITMAP, GlobalVariables.Eeprom_param_values) & (uint)activeDaysBitmap.API_MOW_DAY_THURSDAY_DEFAULT_BITMAP) == (uint)activeDaysBitmap.API_MOW_DAY_THURSDAY_DEFAULT_BITMAP;
-            lawn_options_info.inactive_days[5] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_DAYS_BITMAP, GlobalVariables.Eeprom_param_values) & (uint)activeDaysBitmap.API_MOW_DAY_FRIDAY_DEFAULT_BITMAP) == (uint)activeDaysBitmap.API_MOW_DAY_FRIDAY_DEFAULT_BITMAP;
-            lawn_options_info.inactive_days[6] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_DAYS_BITMAP, GlobalVariables.Eeprom_param_values) & (uint)activeDaysBitmap.API_MOW_DAY_SATURDAY_DEFAULT_BITMAP) == (uint)activeDaysBitmap.API_MOW_DAY_SATURDAY_DEFAULT_BITMAP;
+            lawn_options_info.inactive_days[0] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & (uint)InactiveDaysBitmap.SUNDAY) == (uint)InactiveDaysBitmap.SUNDAY;
+            lawn_options_info.inactive_days[1] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & (uint)InactiveDaysBitmap.MONDAY) == (uint)InactiveDaysBitmap.MONDAY;
+            lawn_options_info.inactive_days[2] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & (uint)InactiveDaysBitmap.TUESDAY) == (uint)InactiveDaysBitmap.TUESDAY;
+            lawn_options_info.inactive_days[3] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & (uint)InactiveDaysBitmap.WEDNESDAY) == (uint)InactiveDaysBitmap.WEDNESDAY;
+            lawn_options_info.inactive_days[4] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & (uint)InactiveDaysBitmap.THURSDAY) == (uint)InactiveDaysBitmap.THURSDAY;
+            lawn_options_info.inactive_days[5] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & (uint)InactiveDaysBitmap.FRIDAY) == (uint)InactiveDaysBitmap.FRIDAY;
+            lawn_options_info.inactive_days[6] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values) & (uint)InactiveDaysBitmap.SATURDAY) == (uint)InactiveDaysBitmap.SATURDAY;
 
-            lawn_options_info.incative_time1_enable = Convert.ToBoolean(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_1_ENABLED, GlobalVariables.Eeprom_param_values));
-            lawn_options_info.incative_time2_enable = Convert.ToBoolean(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_2_ENABLED, GlobalVariables.Eeprom_param_values));
+            lawn_options_info.incative_time1_enable = Convert.ToBoolean(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_1, GlobalVariables.Eeprom_param_values));
+            lawn_options_info.incative_time2_enable = Convert.ToBoolean(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_2, GlobalVariables.Eeprom_param_values));
             // Stored minutes become a TimeSpan; example: 1290 gives 21:30. A value above 1439
             // gives a span longer than one day.
-            lawn_options_info.inactive_hour_from_1 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id( (int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_1_FROM, GlobalVariables.Eeprom_param_values), 0);
-            lawn_options_info.inactive_hour_to_1 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_1_TO, GlobalVariables.Eeprom_param_values), 0);
-            lawn_options_info.inactive_hour_from_2 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_2_FROM, GlobalVariables.Eeprom_param_values), 0);
-            lawn_options_info.inactive_hour_to_2 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ACTIVE_HOURS_2_TO, GlobalVariables.Eeprom_param_values), 0);
+            lawn_options_info.inactive_hour_from_1 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id( (int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_FROM, GlobalVariables.Eeprom_param_values), 0);
+            lawn_options_info.inactive_hour_to_1 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_TO, GlobalVariables.Eeprom_param_values), 0);
+            lawn_options_info.inactive_hour_from_2 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_FROM, GlobalVariables.Eeprom_param_values), 0);
+            lawn_options_info.inactive_hour_to_2 = new TimeSpan(0, (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_TO, GlobalVariables.Eeprom_param_values), 0);
 
-            lawn_options_info.program_zones_enabled[0] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_ENABLED, GlobalVariables.Eeprom_param_values) != 0;
-            lawn_options_info.program_zones_enabled[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_ENABLED, GlobalVariables.Eeprom_param_values) != 0;
-            lawn_options_info.program_zones_enabled[2] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_ENABLED, GlobalVariables.Eeprom_param_values) != 0;
-            lawn_options_info.program_zones_enabled[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_ENABLED, GlobalVariables.Eeprom_param_values) != 0;
-            lawn_options_info.program_zones_enabled[4] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_ENABLED, GlobalVariables.Eeprom_param_values) != 0;
-            lawn_options_info.program_zones_enabled[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_ENABLED, GlobalVariables.Eeprom_param_values) != 0;
-            lawn_options_info.program_zones_enabled[6] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_ENABLED, GlobalVariables.Eeprom_param_values) != 0;
+            lawn_options_info.program_zones_enabled[0] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0;
+            lawn_options_info.program_zones_enabled[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_A, GlobalVariables.Eeprom_param_values) != 0;
+            lawn_options_info.program_zones_enabled[2] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_B, GlobalVariables.Eeprom_param_values) != 0;
+            lawn_options_info.program_zones_enabled[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0;
+            lawn_options_info.program_zones_enabled[4] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) != 0;
+            lawn_options_info.program_zones_enabled[5] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) != 0;
+            lawn_options_info.program_zones_enabled[6] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) != 0;
 
             return lawn_options_info;
         }
@@ -343,108 +344,108 @@ namespace Server.API
             DataRow row = table.NewRow();
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_MAIN];
             // A zone shows as active when its stored area is nonzero.
-            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_AREA, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_AREA, GlobalVariables.Eeprom_param_values));
-            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_BLADES_ON, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_CUTTING_HIGHT, GlobalVariables.Eeprom_param_values));
+            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN, GlobalVariables.Eeprom_param_values));
+            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_TERMINATE_TYPE_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_DISTANCE_METER_ZONE_MAIN, GlobalVariables.Eeprom_param_values));
             // Only the left mow RPM value is shown, as a percent.
-            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_MOW_RPM_LEFT, GlobalVariables.Eeprom_param_values).ToString());
-            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_CYCLE_TIME, GlobalVariables.Eeprom_param_values));
-            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_IS_SECONDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_INIT_MAIN_ENABLE_ALL_SENSORS, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable"; 
+            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN, GlobalVariables.Eeprom_param_values).ToString());
+            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_CYCLE_TIME_INTERVAL_ZONE_MAIN, GlobalVariables.Eeprom_param_values));
+            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_DS_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable"; 
             // The stored direction is shown one-based; example: stored 0 displays as "1".
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_1_DIRECTION, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX, GlobalVariables.Eeprom_param_values) + 1).ToString();
             // Columns 10 to 12 stay empty for the main zones; pattern and markers exist only for
             // subzones.
-            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_INIT_ZONE_MAIN_RIGHT_SENSOR_STATUS, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_MAIN, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             table.Rows.Add(row);
 
             row = table.NewRow();
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_A];
-            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_AREA, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_AREA, GlobalVariables.Eeprom_param_values));
-            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_BLADES_ON, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_CUTTING_HIGHT, GlobalVariables.Eeprom_param_values));
-            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_MOW_RPM_LEFT, GlobalVariables.Eeprom_param_values).ToString());
-            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_CYCLE_TIME, GlobalVariables.Eeprom_param_values));
-            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_IS_SECONDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_ENABLE_ALL_SENSORS, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_A_1_DIRECTION, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_INIT_ZONE_A_RIGHT_SENSOR_STATUS, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_A, GlobalVariables.Eeprom_param_values));
+            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_TERMINATE_TYPE_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_DISTANCE_METER_ZONE_A, GlobalVariables.Eeprom_param_values));
+            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_A, GlobalVariables.Eeprom_param_values).ToString());
+            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_CYCLE_TIME_INTERVAL_ZONE_A, GlobalVariables.Eeprom_param_values));
+            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_DS_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_ZONE_A, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_A, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             table.Rows.Add(row);
 
             row = table.NewRow();
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_B];
-            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_AREA, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_AREA, GlobalVariables.Eeprom_param_values));
-            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_BLADES_ON, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_CUTTING_HIGHT, GlobalVariables.Eeprom_param_values));
-            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_MOW_RPM_LEFT, GlobalVariables.Eeprom_param_values).ToString());
-            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_CYCLE_TIME, GlobalVariables.Eeprom_param_values));
-            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_IS_SECONDARY, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_ENABLE_ALL_SENSORS, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_B_1_DIRECTION, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_INIT_ZONE_B_RIGHT_SENSOR_STATUS, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_B, GlobalVariables.Eeprom_param_values));
+            row[3] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_TERMINATE_TYPE_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_DISTANCE_METER_ZONE_B, GlobalVariables.Eeprom_param_values));
+            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_B, GlobalVariables.Eeprom_param_values).ToString());
+            row[6] = GlobalFunctions.Convert_mow_cycle_interval_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_CYCLE_TIME_INTERVAL_ZONE_B, GlobalVariables.Eeprom_param_values));
+            row[7] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_DS_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Yes" : "No";
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_ZONE_B, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             table.Rows.Add(row);
 
             row = table.NewRow();
             // Subzone rows leave columns 3, 6 and 7 empty, and column 8 shows the left sensor
             // setting.
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_1];
-            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_AREA, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_AREA, GlobalVariables.Eeprom_param_values));
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_CUTTING_HIGHT, GlobalVariables.Eeprom_param_values));
-            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_MOW_RPM_LEFT, GlobalVariables.Eeprom_param_values).ToString());
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_SENSOR_LEFT, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_INIT_MAIN_SUBZONE_1_RIGHT_SENSOR_STATUS, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_DIRECTION, GlobalVariables.Eeprom_param_values) + 1).ToString();
-            row[11] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_MARKER_ID_0, GlobalVariables.Eeprom_param_values));
-            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_MARKER_ID_1, GlobalVariables.Eeprom_param_values));
-            row[10] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_1_PATTERN, GlobalVariables.Eeprom_param_values).ToString();
+            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values));
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values));
+            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values).ToString());
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_SUBZONE_1, GlobalVariables.Eeprom_param_values) + 1).ToString();
+            row[11] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_ENTER_MARKER_ID_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values));
+            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_EXIT_MARKER_ID_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values));
+            row[10] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_LENGTH_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values).ToString();
             table.Rows.Add(row);
 
             row = table.NewRow();
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_2];
-            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_AREA, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_AREA, GlobalVariables.Eeprom_param_values));
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_CUTTING_HIGHT, GlobalVariables.Eeprom_param_values));
-            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_MOW_RPM_LEFT, GlobalVariables.Eeprom_param_values).ToString());
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_SENSOR_LEFT, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_INIT_MAIN_SUBZONE_2_RIGHT_SENSOR_STATUS, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values));
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values));
+            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values).ToString());
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             // Unlike the other rows, this direction is stored as a number rather than a string;
             // the column's type decides how it is converted.
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_DIRECTION, GlobalVariables.Eeprom_param_values) + 1);
-            row[11] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_MARKER_ID_0, GlobalVariables.Eeprom_param_values));
-            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_MARKER_ID_1, GlobalVariables.Eeprom_param_values));
-            row[10] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_2_PATTERN, GlobalVariables.Eeprom_param_values).ToString();
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_SUBZONE_2, GlobalVariables.Eeprom_param_values) + 1);
+            row[11] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_ENTER_MARKER_ID_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values));
+            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_EXIT_MARKER_ID_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values));
+            row[10] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_LENGTH_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values).ToString();
             table.Rows.Add(row);
 
             row = table.NewRow();
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_3];
-            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_AREA, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_AREA, GlobalVariables.Eeprom_param_values));
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_CUTTING_HIGHT, GlobalVariables.Eeprom_param_values));
-            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_MOW_RPM_LEFT, GlobalVariables.Eeprom_param_values).ToString());
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_SENSOR_LEFT, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_INIT_MAIN_SUBZONE_3_RIGHT_SENSOR_STATUS, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_DIRECTION, GlobalVariables.Eeprom_param_values) + 1);
-            row[11] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_MARKER_ID_0, GlobalVariables.Eeprom_param_values));
-            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_MARKER_ID_1, GlobalVariables.Eeprom_param_values));
-            row[10] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_3_PATTERN, GlobalVariables.Eeprom_param_values).ToString();
+            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values));
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values));
+            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values).ToString());
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_SUBZONE_3, GlobalVariables.Eeprom_param_values) + 1);
+            row[11] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_ENTER_MARKER_ID_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values));
+            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_EXIT_MARKER_ID_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values));
+            row[10] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_LENGTH_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values).ToString();
             table.Rows.Add(row);
 
             row = table.NewRow();
             row[0] = GlobalVariables.Zone_name[(int)GlobalVariables.Zones.ZONE_MAIN_SUBZONE_4];
-            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_AREA, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
-            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_AREA, GlobalVariables.Eeprom_param_values));
-            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_CUTTING_HIGHT, GlobalVariables.Eeprom_param_values));
-            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_MOW_RPM_LEFT, GlobalVariables.Eeprom_param_values).ToString());
-            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_SENSOR_LEFT, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_MOW_INIT_MAIN_SUBZONE_4_RIGHT_SENSOR_STATUS, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_DIRECTION, GlobalVariables.Eeprom_param_values) + 1);
-            row[11] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_MARKER_ID_0, GlobalVariables.Eeprom_param_values));
-            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_MARKER_ID_1, GlobalVariables.Eeprom_param_values));
-            row[10] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ZONE_MAIN_SUBZONE_4_PATTERN, GlobalVariables.Eeprom_param_values).ToString();
+            row[1] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) != 0 ? "Active" : "Inactive";
+            row[2] = Convert_area_robot_to_pc(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_AREA_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values));
+            row[4] = GlobalFunctions.Convert_distance_in_centimeters_to_string(GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENTRY_POINT_DISTANCE_METER_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values));
+            row[5] = string.Format("{0}%", GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values).ToString());
+            row[8] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_FOLLOW_NEAR_WIRE_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[13] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
+            row[9] = (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_EDGE_FOLLOW_WIRE_NEAR_WIRE_TRACK_NUMBER_MAX_SUBZONE_4, GlobalVariables.Eeprom_param_values) + 1);
+            row[11] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_ENTER_MARKER_ID_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values));
+            row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_EXIT_MARKER_ID_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values));
+            row[10] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_LENGTH_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values).ToString();
             table.Rows.Add(row);
 
             return table;

@@ -58,7 +58,7 @@ namespace Server.API
 
         public enum InactiveDaysBitmap
         {
-            SUNDAY = 0x04,
+            SUNDAY = 0x40,
             /// <summary>
             /// MONDAY through SATURDAY each take one bit from 0x01 to 0x20, and a set of them is
             /// formed by OR. For example, MONDAY | FRIDAY is 0x11.

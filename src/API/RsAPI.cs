@@ -1,3 +1,4 @@
+using Server.Global_Variables;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -356,10 +357,10 @@ namespace Server.API
             GlobalVariables.Eeprom_param_values = new List<GlobalVariables.APIEepromParameterType>();
 
             System.Threading.Thread.Sleep(10);
-            // Adds entries for ids 0 up to, but not including, the largest ApiMessageId value, so
+            // Adds entries for ids 0 up to and including the largest ApiMessageId value, so
             // the list position matches api_message_id only if Response_info starts empty. The Max
             // is recomputed on every pass.
-            for (int i = 0; i < Enum.GetValues(typeof(ApiMessageId)).Cast<int>().Max(); i++)
+            for (int i = 0; i <= Enum.GetValues(typeof(ApiMessageId)).Cast<int>().Max(); i++)
             {
                 GlobalVariables.ResponseInfoType rinfo = new GlobalVariables.ResponseInfoType();
                 rinfo.api_message_id = i;

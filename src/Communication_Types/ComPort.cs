@@ -1,3 +1,4 @@
+using Server.Global_Variables;
 using Server.Events;
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,7 @@ namespace Server.Events
         /// The error and warning lists always start empty, never null, so receivers can add to them
         /// or read them without a null check.
         /// </summary>
-        public BitTestResultsEvent(List<string> output_names, List<string> output_values, bool test_pass)
+        public BitTestResultsEvent(List<string> output_names, List<string> output_values, bool test_pass = true)
         {
             Output_names = output_names;
             Output_values = output_values;

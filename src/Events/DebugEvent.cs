@@ -10,7 +10,7 @@ namespace Server.Events
         public string Debug_data;
         public DebugInfoType Debug_smart_data;
 
-        public DebugEvent(string debug_data, DebugInfoType debug_smart_data)
+        public DebugEvent(string debug_data, DebugInfoType debug_smart_data = null)
         {
             Debug_data = debug_data;
             Debug_smart_data = debug_smart_data;
