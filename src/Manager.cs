@@ -1652,6 +1652,7 @@ namespace Server
             server_settings.Last_used_com_ports = ports_string_array.ToList();
             server_settings.distance_format_feet = Properties.Settings.Default.distance_format_feet;
             server_settings.time_format_twelve_hours = Properties.Settings.Default.time_format_twelve_hours;
+            server_settings.Dealer_logo_image_path = Properties.Settings.Default.Dealer_logo_image_path;
 
             return server_settings;
         }
@@ -1986,10 +1987,11 @@ namespace Server
             {
                 case DealerDetails.logo_path:
                     string file_name = Path.GetFileName(dealer_logo_path);
-                    if (file_name != string.Empty && !File.Exists(@"C:\RenbeLio\Robotools\Project\Files\Company Settings\" + file_name))
-                        File.Copy(dealer_logo_path, @"C:\RenbeLio\Robotools\Project\Files\Company Settings\" + file_name);
-                    Dealer_info.Dealer_logo_image_path = dealer_logo_path;
-                    Properties.Settings.Default.Dealer_logo_image_path = dealer_logo_path;
+                    string logo_copy_path = @"C:\RenbeLio\Robotools\Project\Files\Company Settings\" + file_name;
+                    if (file_name != string.Empty && !File.Exists(logo_copy_path))
+                        File.Copy(dealer_logo_path, logo_copy_path);
+                    Dealer_info.Dealer_logo_image_path = logo_copy_path;
+                    Properties.Settings.Default.Dealer_logo_image_path = logo_copy_path;
                     break;
 
                 default:

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Server;
+using Server.Events;
+using Server.Global_Variables;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Server.Tests
+{
+    /// <summary>
+    /// The back end started once for all tests as the start (Program) starts it, with every
+    /// published event recorded. The stand-ins must be up (stubs/up).
+    /// </summary>
+    public static class BackEnd
+    {
+        public static readonly string Root = Find_root();
+        private static readonly List<BaseEventArgs> events = new List<BaseEventArgs>();
+
+        static BackEnd()
+        {
+            Publisher.Instance.Event_published += (sender, e) => { lock (events) events.Add(e); };
+            Manager.Add_new_device(GlobalVariables.DeviceType.Engineering_file, GlobalVariables.ConnectionType.Serial_port);
+            Manager.Client_up();
+        }
+
+        static string Find_root()
+        {
+            string folder = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "stubs", "up")))
+                folder = Path.GetDirectoryName(folder);
+            return folder;
+        }
+
+        /// <summary>The position from which Wait looks for events.</summary>
+        public static int Mark()
+        {
+            lock (events) return events.Count;
+        }
+
+        /// <summary>The first event of type T published since mark that fits, or null after the timeout.</summary>
+        public static T Wait<T>(int mark, Func<T, bool> fits = null, int timeout_ms = 10000) where T : BaseEventArgs
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeout_ms);
+            do
+            {
+                lock (events)
+                {
+                    T found = events.Skip(mark).OfType<T>().FirstOrDefault(e => fits == null || fits(e));
+                    if (found != null)
+                        return found;
+                }
+                Thread.Sleep(50);
+            } while (DateTime.Now < end);
+            return null;
+        }
+
+        public static bool Until(Func<bool> condition, int timeout_ms = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeout_ms);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+    }
+}
