@@ -1396,8 +1396,6 @@ namespace Server
                     Sql_connection = false;
                     err += "Get sql table error" + Environment.NewLine;
                     Catch_exception(ex);
-                    Publish(new Events.ServerConnectionEvent(Tests_type_table, Software_version_table, err, Sql_connection));
-                    throw;
                 }
             }
             Publish(new Events.ServerConnectionEvent(Tests_type_table, Software_version_table, err, Sql_connection));
