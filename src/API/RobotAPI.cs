@@ -1179,7 +1179,10 @@ namespace Server.API
             // Packet_id_1 and Packet_id_2 so that replies can be matched. Any explicit id leaves
             // the stored pair unchanged.
             if (packet_id1 == 0 && packet_id2 == 0)
-                if (message_id != (byte)GlobalVariables.GlobalParameterMessageType.MOTORCON_MESSAGE_TYPE_PERFORM_BLUETOOTH_GET && message_id != (byte)GlobalVariables.GlobalParameterMessageType.MOTORCON_MESSAGE_TYPE_FINAL_TEST_ENABLE)
+                // The periodic requests' replies carry data where others echo the ids, so they
+                // leave the stored pair to the request whose reply must match it.
+                if (message_id != (byte)GlobalVariables.GlobalParameterMessageType.MOTORCON_MESSAGE_TYPE_PERFORM_BLUETOOTH_GET && message_id != (byte)GlobalVariables.GlobalParameterMessageType.MOTORCON_MESSAGE_TYPE_FINAL_TEST_ENABLE
+                    && !new[] { "telemetry", "a2d", "robot_configuration" }.Contains(Manager.Get_robot_api_message_id(message_id)))
                 {
                     // A new Random is created on every call. On .NET Framework it is seeded from
                     // the clock, so packets built in quick succession can get the same ids.

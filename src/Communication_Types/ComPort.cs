@@ -218,8 +218,15 @@ namespace Server.Communication_Types
                 SerialPort sp = sender as SerialPort;
                 while (sp.IsOpen && sp.BytesToRead > 0)
                 {
-                    Incomming_buffer[Receive_buffer_cyclic_index] = (byte)sp.ReadByte();
-                    Receive_buffer_cyclic_index = (Receive_buffer_cyclic_index + 1) % COM_INCOMING_BUFFER_BYTES_NUMBER_MAX;
+                    // One read for all that is waiting: off Windows each read call costs about a
+                    // millisecond, so byte by byte a frame would arrive only after the next request.
+                    byte[] received = new byte[sp.BytesToRead];
+                    int count = sp.Read(received, 0, received.Length);
+                    for (int i = 0; i < count; i++)
+                    {
+                        Incomming_buffer[Receive_buffer_cyclic_index] = received[i];
+                        Receive_buffer_cyclic_index = (Receive_buffer_cyclic_index + 1) % COM_INCOMING_BUFFER_BYTES_NUMBER_MAX;
+                    }
                     Incoming_byte_auto_reset_event.Set();
                 }
             }

@@ -23,9 +23,25 @@ namespace Server.Tests
 
         static BackEnd()
         {
+            // As the start runs: from the repository root, where the board links COM7 and COM8 are.
+            Directory.SetCurrentDirectory(Root);
             Publisher.Instance.Event_published += (sender, e) => { lock (events) events.Add(e); };
             Manager.Add_new_device(GlobalVariables.DeviceType.Engineering_file, GlobalVariables.ConnectionType.Serial_port);
             Manager.Client_up();
+        }
+
+        /// <summary>
+        /// Connects the board on port (COM7 = RS, COM8 = RC) unless it is the one connected, and
+        /// waits until its identity and settings are read.
+        /// </summary>
+        public static void Connect(string port, GlobalVariables.RobotType robot_type)
+        {
+            if (Manager.Robot_info.Robot_type == robot_type && Manager.Robot_api.Robot_communication_device.Get_port_name() == port)
+                return;
+            int mark = Mark();
+            Manager.Find_robot(true, port);
+            Assert.NotNull(Wait<ConnectedRobotChangeEvent>(mark, e => e.Robot_type == robot_type, 20000));
+            Assert.NotNull(Wait<EepromParametersResponseEvent>(mark, e => e.All_params_returned, 60000));
         }
 
         static string Find_root()
