@@ -1167,6 +1167,8 @@ namespace Server
                         keep_alive_connection_stopwatch.Restart();
                         Robot_api.Robot_keep_alive(0);
                     }
+                    // The periodic tasks are due by their stopwatches: a pass with nothing due yields the core.
+                    Thread.Sleep(1);
                 }
             }
         }
@@ -1265,12 +1267,14 @@ namespace Server
                 {
                     switch (robot_type)
                     {
+                        // A new API object: its constructor sets the family's tables and starts its
+                        // threads, where the one kept from an earlier connection has neither.
                         case RobotType.RS_robot:
-                            Robot_api = RsAPI.Instance(Devices[0].Connection_type);
+                            Robot_api = new RsAPI(Devices[0].Connection_type);
                             break;
 
                         case RobotType.RC_robot:
-                            Robot_api = RcAPI.Instance(Devices[0].Connection_type);
+                            Robot_api = new RcAPI(Devices[0].Connection_type);
                             break;
 
                         case RobotType.RX_robot:

@@ -44,6 +44,21 @@ namespace Server.Tests
             Assert.NotNull(Wait<EepromParametersResponseEvent>(mark, e => e.All_params_returned, 60000));
         }
 
+        /// <summary>The frames a board received since offset (its stand-in's log, one hex frame a line).</summary>
+        public static List<string> Board_frames(string port, long offset = 0)
+        {
+            using (FileStream log = new FileStream(Path.Combine(Root, "stubs", "robot", port + ".log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                log.Seek(offset, SeekOrigin.Begin);
+                return new StreamReader(log).ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries).ToList();
+            }
+        }
+
+        public static long Board_log_length(string port)
+        {
+            return new FileInfo(Path.Combine(Root, "stubs", "robot", port + ".log")).Length;
+        }
+
         static string Find_root()
         {
             string folder = AppContext.BaseDirectory;
