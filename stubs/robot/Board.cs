@@ -209,6 +209,9 @@ sealed class Board
         // One BLUETOOTH_GET frame for a Bluetooth request, then GET again for the next one.
         byte type = bluetooth && !lastSentWasBle ? Family.TypeBluetoothGet : f[2];
         Send(type, f[3], new[] { f[4], f[5] }.Concat(data).ToArray());
+        // The request does not say whether the PC waits for an acknowledge, so one follows.
+        if (!bluetooth)
+            Acknowledge(f);
     }
 
     void Acknowledge(byte[] f) => Send(f[2], Family.Acknowledge, f[4], f[5]);

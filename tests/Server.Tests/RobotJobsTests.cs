@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Server.Events;
@@ -62,6 +63,66 @@ namespace Server.Tests
 
             Assert.True(Manager.Set_robot_eeprom_string(5, "STRING FIVE"));
             Assert.Equal("STRING FIVE", Manager.Get_robot_eeprom_string_value_by_id(5));
+        }
+
+        /// <summary>The frames with this message id that the board on port received since offset.</summary>
+        static List<byte[]> Received(string port, long offset, string message)
+        {
+            int id = Manager.Get_robot_api_message_id(message);
+            return BackEnd.Board_frames(port, offset).Select(line => line.Split(' ').Select(b => Convert.ToByte(b, 16)).ToArray()).Where(f => f[3] == id).ToList();
+        }
+
+        [Theory]
+        [InlineData("COM7", GlobalVariables.RobotType.RS_robot, 549)]
+        [InlineData("COM8", GlobalVariables.RobotType.RC_robot, 559)]
+        public void Direct_commands_reach_the_board_with_their_payloads(string port, GlobalVariables.RobotType type, int eeprom_number)
+        {
+            BackEnd.Connect(port, type);
+            long offset = BackEnd.Board_log_length(port);
+            int mark = BackEnd.Mark();
+
+            Assert.True(Manager.Robot_miscellaneous("eeprom_param_id_number", null, true));
+            Assert.True(BackEnd.Until(() => Manager.Robot_api.Response_info[Manager.Get_robot_api_message_id("miscellaneous")]
+                .api_parameters[Manager.Get_index_of_enum_value("MiscellaneousEepromParameterId", "eeprom_param_number")].parameter == eeprom_number));
+            Manager.Robot_fake_button_press(2);
+            Manager.Robot_mow_motors_enable(300, 50, 60, 1, 0);
+            Manager.Robot_drive_motors_enable(1, 0, 70, 80);
+            Manager.Set_robot_date_time();
+            Manager.Robot_extra_function(GlobalVariables.ExtraFunctionType.final_test_enable);
+            Manager.Robot_factory_default(GlobalVariables.FactoryDefaultType.type_software, true);
+            Assert.NotNull(BackEnd.Wait<UserMessageEvent>(mark, e => e.Message == "factory default performe OK"));
+            Assert.True(Manager.Robot_reset(false, true));
+            Assert.True(Manager.Robot_dummy());
+            Manager.Wait_for_robot_response();
+            Assert.NotNull(BackEnd.Wait<RobotResponseEvent>(mark));
+
+            Assert.Equal(2, Received(port, offset, "fake_button_press").Single()[6]);
+            Assert.Equal(new byte[] { 0x01, 0x2C, 50 }, Received(port, offset, "mow_motor").Single().Skip(6).Take(3));
+            Assert.Equal(new byte[] { 1, 70, 0, 80 }, Received(port, offset, "drive_motor").Single().Skip(6).Take(4));
+            byte[] date = Received(port, offset, "external_data").Single();
+            Assert.Equal(new byte[] { (byte)DateTime.Now.Day, (byte)DateTime.Now.Month }, date.Skip(8).Take(2));
+            Assert.Single(Received(port, offset, "final_test_enable"));
+            Assert.Equal((byte)GlobalVariables.FactoryDefaultType.type_software, Received(port, offset, "factory_default").Single()[6]);
+            Assert.Single(Received(port, offset, "reset"));
+        }
+
+        [Fact]
+        public void Debug_frames_arrive_while_the_debug_bitmap_is_set()
+        {
+            BackEnd.Connect("COM7", GlobalVariables.RobotType.RS_robot);
+            int mark = BackEnd.Mark();
+            Manager.Robot_debug_enable(true);
+            Manager.Set_robot_debug_misc_bitmap(1);
+            try
+            {
+                DebugEvent debug = BackEnd.Wait<DebugEvent>(mark);
+                Assert.StartsWith("100 1 1", debug.Debug_data);
+            }
+            finally
+            {
+                Manager.Set_robot_debug_misc_bitmap(0);
+                Manager.Robot_debug_enable(false);
+            }
         }
     }
 }
