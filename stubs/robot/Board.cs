@@ -21,7 +21,8 @@
 //   any other id n "RS-S<nn>" / "RC-S<nn>" (e.g. "RS-S03").
 // - BIT: errors = the first input word of the request (else 0), no warnings.
 // - Debug: while parameter 42 is non-zero, one type-9 frame a second with the text
-//   "100 1 1 <seq> <bitmap> 20 30 40" (seq counts from 1).
+//   "100 1 1 <seq> <bitmap> 20 30 40" (seq counts from 1), then a type-10 frame with the
+//   16-bit values 100 1 1 20 30 40.
 
 using System.Text;
 
@@ -246,6 +247,16 @@ sealed class Board
                 frame.AddRange(Encoding.ASCII.GetBytes(text));
                 frame.Add(0);
                 var bytes = frame.ToArray();
+                bytes[1] = (byte)bytes.Length;
+                bytes[^1] = Checksum(bytes, bytes.Length);
+                Output(bytes);
+                // The same row as data (type 10, 16-bit values), which the PC matches against
+                // its debug parameter table; the byte before the checksum is not data.
+                var data = new List<byte> { 0xAA, 0, Family.TypeDebugData, 1 };
+                foreach (int word in new[] { 100, 1, 1, 20, 30, 40 })
+                    data.AddRange(U16(word));
+                data.AddRange(new byte[] { 0, 0 });
+                bytes = data.ToArray();
                 bytes[1] = (byte)bytes.Length;
                 bytes[^1] = Checksum(bytes, bytes.Length);
                 Output(bytes);

@@ -43,7 +43,7 @@ sealed record Family(
         DefaultParamsGet = 30, ParamsGet1 = 32;
 
     // Message type bytes.
-    public const byte TypeGet = 1, TypeBluetoothGet = 4, TypeDebugString = 9;
+    public const byte TypeGet = 1, TypeBluetoothGet = 4, TypeDebugString = 9, TypeDebugData = 10;
 
     public static Family? Parse(string name) => name.ToUpperInvariant() switch
     {

@@ -115,8 +115,10 @@ namespace Server.Tests
             Manager.Set_robot_debug_misc_bitmap(1);
             try
             {
-                DebugEvent debug = BackEnd.Wait<DebugEvent>(mark);
-                Assert.StartsWith("100 1 1", debug.Debug_data);
+                Assert.NotNull(BackEnd.Wait<DebugEvent>(mark, e => e.Debug_data.StartsWith("100 1 1")));
+                DebugEvent matched = BackEnd.Wait<DebugEvent>(mark, e => e.Debug_smart_data != null);
+                Assert.Equal("Wire", matched.Debug_smart_data.Debug_gruop_name);
+                Assert.Equal(new[] { "20", "30", "40" }, matched.Debug_smart_data.Debug_data.Select(p => p.Value));
             }
             finally
             {
