@@ -42,6 +42,8 @@ namespace Server.Tests
             Manager.Find_robot(true, port);
             Assert.NotNull(Wait<ConnectedRobotChangeEvent>(mark, e => e.Robot_type == robot_type, 20000));
             Assert.NotNull(Wait<EepromParametersResponseEvent>(mark, e => e.All_params_returned, 60000));
+            // The bundle ends by writing the debug bitmap back: let that request be answered.
+            Thread.Sleep(300);
         }
 
         /// <summary>The frames a board received since offset (its stand-in's log, one hex frame a line).</summary>
