@@ -130,7 +130,7 @@ namespace Server.API
                 }
                 else
                 {
-                    all_files.Add(path + "/" + file.Split('/').Last());
+                    all_files.Add(path + file.Split('/').Last());
                 }
             }
         }
@@ -174,7 +174,7 @@ namespace Server.API
             FileStream target_file = null;
             FtpWebResponse response = null;
 
-            if (overwrite = false && File.Exists(file_path)) return;
+            if (overwrite == false && File.Exists(file_path)) return;
 
             try
             {
