@@ -2173,7 +2173,7 @@ namespace Server
         private static void Download_software_verion_from_ftp()
         {
             string file_name = Path.GetFileName(Robot_info.Software_update_version_path);
-            software_version_local_full_path = @"C:\RenbeLio\Robotools\Project\Files\Software Versions\\" + file_name;
+            software_version_local_full_path = @"C:\RenbeLio\Robotools\Project\Files\Software Versions\" + file_name;
             int download_retries = 0;
             int ftp_file_size = 0;
             int local_file_size = 0;
