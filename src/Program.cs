@@ -106,6 +106,13 @@ namespace Server
                     list.Add(Convert_argument(item, type.GetGenericArguments()[0]));
                 return list;
             }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+            {
+                IDictionary dictionary = (IDictionary)Activator.CreateInstance(type);
+                foreach (string[] pair in text.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(item => item.Split(':', 2)))
+                    dictionary.Add(Convert_argument(pair[0], type.GetGenericArguments()[0]), Convert_argument(pair[1], type.GetGenericArguments()[1]));
+                return dictionary;
+            }
             return XmlControl.Xml_read_text(Activator.CreateInstance(type), text) ?? throw new FormatException("not XML of " + type.Name);
         }
 
