@@ -190,8 +190,7 @@ namespace Server.API
                 int read_count = ftp_stream.Read(buffer, 0, buffer_size);
                 while (read_count > 0)
                 {
-                    FileInfo file_info = new FileInfo(file_path);
-                    Manager.Publish(new UpdateProgressBarEvent(GlobalVariables.ProccesState.file_download, ((double)file_info.Length/ (double)server_software_version_size)*100, "Download Burning File"));
+                    Manager.Publish(new UpdateProgressBarEvent(GlobalVariables.ProccesState.file_download, ((double)target_file.Length/ (double)server_software_version_size)*100, "Download Burning File"));
                     target_file.Write(buffer, 0, read_count);
                     read_count = ftp_stream.Read(buffer, 0, buffer_size);
                 }
