@@ -94,7 +94,9 @@ namespace Server.Tests
                 ServerTablesTests.Stand_in("fileserver");
             }
             Assert.NotNull(BackEnd.Wait<ServerConnectionEvent>(mark, e => e.Message == "FTP Connection Failed" && e.Remote_server_connection == false));
-            Assert.True(BackEnd.Until(() => Manager.Sql_connection, 20000));
+            // The back end goes on: it connects again and ends the sync.
+            Assert.NotNull(BackEnd.Wait<ServerConnectionEvent>(mark, e => e.Download_files == false, 20000));
+            Assert.True(Manager.Sql_connection);
         }
     }
 }
