@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Server.Events;
 using Xunit;
@@ -51,10 +52,11 @@ namespace Server.Tests
                 Stand_in("sqlserver");
             }
             Assert.NotNull(BackEnd.Wait<ServerConnectionEvent>(mark, e => e.Tests_type_table == null && e.Remote_server_connection == false));
-            ServerConnectionEvent failed = BackEnd.Wait<ServerConnectionEvent>(mark, e => e.Tests_type_table != null);
+            ServerConnectionEvent failed = BackEnd.Wait<ServerConnectionEvent>(mark, e => e.Tests_type_table != null && e.Download_files == null);
             Assert.False(failed.Remote_server_connection);
             Assert.Equal("", failed.Message);
-            Assert.True(BackEnd.Until(() => { Manager.Client_up(); return Manager.Sql_connection; }, 60000));
+            // The back end goes on: once the server is back (and the client's pause after a failed connection is over) it connects again.
+            Assert.True(BackEnd.Until(() => { Thread.Sleep(1000); Manager.Client_up(); return Manager.Sql_connection; }, 60000));
         }
 
         [Fact]
