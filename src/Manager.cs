@@ -1393,6 +1393,8 @@ namespace Server
                 try
                 {
                     Sql_server_get_tables(Ftp_robotools_folder_path + @"\DMZ-SQL,1010", "<SERVICE_USER>", "<SERVICE_PASSWORD>");
+                    if (!Sql_connection)
+                        err += "SQL connection error" + Environment.NewLine;
                     Check_for_notifications();
                 }
                 catch (Exception ex)

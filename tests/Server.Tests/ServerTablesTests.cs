@@ -54,7 +54,7 @@ namespace Server.Tests
             Assert.NotNull(BackEnd.Wait<ServerConnectionEvent>(mark, e => e.Tests_type_table == null && e.Remote_server_connection == false));
             ServerConnectionEvent failed = BackEnd.Wait<ServerConnectionEvent>(mark, e => e.Tests_type_table != null && e.Download_files == null);
             Assert.False(failed.Remote_server_connection);
-            Assert.Equal("", failed.Message);
+            Assert.Contains("SQL connection error", failed.Message);
             // The back end goes on: once the server is back (and the client's pause after a failed connection is over) it connects again.
             Assert.True(BackEnd.Until(() => { Thread.Sleep(1000); Manager.Client_up(); return Manager.Sql_connection; }, 60000));
         }
