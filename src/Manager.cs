@@ -1764,18 +1764,18 @@ namespace Server
         {
             if (start_connection)
             {
-                Search_robot_enable = false;
+                if (robot_serial == string.Empty || station_name == string.Empty)
+                {
+                    Show_user_message("Remote Access", "Please enter a vaild robot serial and station name");
+                    return;
+                }
+                Find_robot(false);
                 if (Robot_api.Robot_communication_device.Is_open())
                     Robot_api.Robot_communication_device.Close();
 
                 Devices[0].Connection_type = ConnectionType.Http_client;
                 Robot_api.Set_Connection_Type(Devices[0].Connection_type);
                 await Task.Delay(TIME_FOR_ROBOT_RESPONSE);
-                if (robot_serial == string.Empty || station_name == string.Empty)
-                {
-                    Show_user_message("Remote Access", "Please enter a vaild robot serial and station name");
-                    return;
-                }
                 int session_id = Properties.Settings.Default.Remote_access_session_id;
                 Robot_api.Robot_communication_device.Update_port_parameters(robot_serial, station_name, session_id, true);
                 if (Robot_api.Robot_communication_device.Open(5, true))
@@ -1791,6 +1791,7 @@ namespace Server
                 else
                 {
                     Devices[0].Connection_type = ConnectionType.Serial_port;
+                    Robot_api.Set_Connection_Type(Devices[0].Connection_type);
                     Publish(new Events.RemoteAccessEvent(false, station_name, Properties.Settings.Default.Remote_access_session_id, robot_serial));
                 }
                 Search_robot_enable = true;
@@ -1811,7 +1812,7 @@ namespace Server
         /// <param name="pull_data_interval"></param>
         public static void Set_incoming_timer_interval(int http_server_type = -1, int robot_get_configuration_wait_time = -1, int pull_data_interval = -1)
         {
-            (Robot_api.Robot_communication_device as HttpClientDevice).Set_client_setting(http_server_type, robot_get_configuration_wait_time, pull_data_interval);
+            HttpClientDevice.Instance(ref RobotAPI.Incoming_byte_auto_reset_event).Set_client_setting(http_server_type, robot_get_configuration_wait_time, pull_data_interval);
         }
 
         #endregion server

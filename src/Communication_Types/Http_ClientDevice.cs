@@ -388,7 +388,7 @@ namespace Server.Communication_Types
         public void Set_client_setting(int http_server_type = -1, int robot_get_configuration_wait_time = -1, int pull_data_interval = -1)
         {
             if(http_server_type != -1)
-                Http_server_type = http_server_type;
+                Update_server(Http_server_type = http_server_type);
             if (robot_get_configuration_wait_time != -1)
                 this.Robot_get_configuration_wait_time = robot_get_configuration_wait_time;
             if (pull_data_interval != -1)
