@@ -1265,12 +1265,13 @@ namespace Server
                 {
                     switch (robot_type)
                     {
+                        // Another robot class gets a new API object: only the one built last runs the I/O threads.
                         case RobotType.RS_robot:
-                            Robot_api = RsAPI.Instance(Devices[0].Connection_type);
+                            Robot_api = Robot_api as RsAPI ?? new RsAPI(Devices[0].Connection_type);
                             break;
 
                         case RobotType.RC_robot:
-                            Robot_api = RcAPI.Instance(Devices[0].Connection_type);
+                            Robot_api = Robot_api as RcAPI ?? new RcAPI(Devices[0].Connection_type);
                             break;
 
                         case RobotType.RX_robot:
