@@ -271,6 +271,7 @@ namespace Server
                 Robot_api.Eeprom_params_received.Reset();
                 if (Robot_api.Eeprom_params_received.WaitOne(TIME_FOR_ROBOT_RESPONSE))
                 {
+                    Eeprom_param_values.Find(x => x.Parameter_id == param_index)?.Parameter_value = RobotAPI.Requested_eeprom_param_value;
                     Publish(new Events.EepromParameterResponseEvent(param_index, RobotAPI.Requested_eeprom_param_value, Get_robot_eeprom_param_names()[param_index].ToString()));
                     success = true;
                     break;
@@ -605,7 +606,8 @@ namespace Server
         /// <param name="param_value"></param>
         public static void Set_robot_eeprom_param(int param_id, uint param_value)
         {
-            Robot_api.Robot_set_eeprom_param(param_id, param_value);
+            if (Robot_api.Robot_set_eeprom_param(param_id, param_value))
+                Eeprom_param_values.Find(x => x.Parameter_id == param_id)?.Parameter_value = (int)param_value;
         }
 
         /// <summary>
