@@ -108,6 +108,8 @@ namespace Server.Communication_Types
             remote_client_pull_data_timer_interval = HttpClientDevice.REMOTE_CLIENT_PULL_DATAT_TIMER_INTERVAL;
             this.Remote_client_pull_data_timer = new System.Timers.Timer(remote_client_pull_data_timer_interval);
             this.Remote_client_pull_data_timer.Enabled = false;
+            // One pull at a time: the handler starts the timer again when it is done.
+            this.Remote_client_pull_data_timer.AutoReset = false;
             this.Remote_client_pull_data_timer.Elapsed += Incoming_Handler;
         }
 
@@ -247,13 +249,14 @@ namespace Server.Communication_Types
             {
                 string result = string.Empty;
                 string remote_client_pull_data = string.Empty;
-                this.Remote_client = new RemoteClient();
+                // Its own answer object: Write loads push answers into Remote_client meanwhile.
+                RemoteClient remote_client = new RemoteClient();
 
                 result = Http_get(string.Format("RemoteClientPullData?sessionid={0}&message={1}", Session_id, ""));
-                this.Remote_client.Client_data_load(result);
-                remote_client_pull_data = this.Remote_client.message;
+                remote_client.Client_data_load(result);
+                remote_client_pull_data = remote_client.message;
 
-                if (remote_client_pull_data != string.Empty && this.Remote_client.status == REMOTE_CLIENT_STATUS_SESSION_PASSED)
+                if (remote_client_pull_data != string.Empty && remote_client.status == REMOTE_CLIENT_STATUS_SESSION_PASSED)
                 {
                     
                     for (int i = 0; i < remote_client_pull_data.Length - 1; i += 2)
@@ -265,6 +268,7 @@ namespace Server.Communication_Types
                 }
             }
             catch (Exception) { }
+            this.Remote_client_pull_data_timer.Enabled = is_open;
         }
 
         public override bool Update_port_parameters(string serial_number, string station_name, int session_id, bool is_app_robotool_mode)

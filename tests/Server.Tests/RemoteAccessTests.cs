@@ -18,6 +18,7 @@ namespace Server.Tests
         {
             BackEnd.Connect("COM7", GlobalVariables.RobotType.RS_robot);
             int mark = BackEnd.Mark();
+            Manager.Robot_enable_telemetry(false); // its replies, every 200 ms, would crowd the relay
             Manager.Set_incoming_timer_interval(-1, 500, 80);
             Manager.Remote_access(true, "RS0001234", "Station 1");
             try
@@ -48,6 +49,8 @@ namespace Server.Tests
                 mark = BackEnd.Mark();
                 Manager.Find_robot(true, "COM7");
                 Assert.NotNull(BackEnd.Wait<ConnectedRobotChangeEvent>(mark, e => e.Robot_type == GlobalVariables.RobotType.RS_robot && e.Communication_type == GlobalVariables.ConnectionType.Serial_port, 20000));
+                Assert.NotNull(BackEnd.Wait<EepromParametersResponseEvent>(mark, e => e.All_params_returned, 60000));
+                Manager.Robot_enable_telemetry(true);
             }
         }
 
@@ -72,6 +75,7 @@ namespace Server.Tests
                 Assert.NotNull(BackEnd.Wait<UserMessageEvent>(mark, e => e.Message == "Session with robot s/n RS0001234 couldn’t be opened."));
                 Assert.NotNull(BackEnd.Wait<ConnectedRobotChangeEvent>(mark, e => e.Robot_type == GlobalVariables.RobotType.RS_robot && e.Communication_type == GlobalVariables.ConnectionType.Serial_port, 20000));
                 Assert.IsType<ComPort>(Manager.Robot_api.Robot_communication_device);
+                Assert.NotNull(BackEnd.Wait<EepromParametersResponseEvent>(mark, e => e.All_params_returned, 60000));
             }
             finally
             {
