@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Server.Events;
 using Server.Global_Variables;
 using Xunit;
@@ -20,12 +21,12 @@ namespace Server.Tests
         [InlineData("COM8", RobotType.RC_robot, "RC0005678", 80000, "8.0")]
         public void Mainboard_replacement_writes_the_back_office_version(string port, RobotType type, string serial, int version, string version_name)
         {
-            BackEnd.Connect(port, type);
+            Connect(port, type);
             long[] values = Values();
             int version_id = Id("API_EEPROM_PARAM_ID_SOFTWARE_VERSION");
             long start = new FileInfo(Log(port)).Length;
             int mark = BackEnd.Mark();
-            Up_to_date(() => Manager.Robot_mainboard_replacement(serial));
+            Replace(serial);
             try
             {
                 MainboardReplecementEvent done = BackEnd.Wait<MainboardReplecementEvent>(mark);
@@ -47,10 +48,10 @@ namespace Server.Tests
         [Fact]
         public void Mainboard_replacement_refused_or_without_a_board()
         {
-            BackEnd.Connect("COM7", RobotType.RS_robot);
+            Connect("COM7", RobotType.RS_robot);
             long start = new FileInfo(Log("COM7")).Length;
             int mark = BackEnd.Mark();
-            Up_to_date(() => Manager.Robot_mainboard_replacement("RS9999999"));
+            Replace("RS9999999");
             Assert.Equal("Replacement procedure was: Unsuccessful", BackEnd.Wait<MainboardReplecementEvent>(mark).Message);
             Assert.DoesNotContain(Received("COM7", start), f => f.StartsWith("17") || f.StartsWith("07"));
 
@@ -61,7 +62,7 @@ namespace Server.Tests
             Manager.Close_com_port(false);
             MainboardReplecementEvent failed = BackEnd.Wait<MainboardReplecementEvent>(mark);
             Assert.Equal(("Invalid Case", true), (failed.Message, failed.Software_update_fail));
-            BackEnd.Connect("COM7", RobotType.RS_robot);
+            Connect("COM7", RobotType.RS_robot);
         }
 
         [Theory]
@@ -69,7 +70,7 @@ namespace Server.Tests
         [InlineData("COM8", RobotType.RC_robot)]
         public void Lawn_options_show_the_board_values_and_send_only_changes(string port, RobotType type)
         {
-            BackEnd.Connect(port, type);
+            Connect(port, type);
             long[] values = Values();
             int enable = Id("API_EEPROM_PARAM_ID_ENABLE_PROGRAM"), from = Id("API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_FROM");
             try
@@ -99,7 +100,7 @@ namespace Server.Tests
         [InlineData("COM8", RobotType.RC_robot, "142")]
         public void Lawn_options_table_shows_a_value_set_by_its_id(string port, RobotType type, string cell)
         {
-            BackEnd.Connect(port, type);
+            Connect(port, type);
             long[] values = Values();
             int mow_time = Id("API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN");
             try
@@ -120,7 +121,7 @@ namespace Server.Tests
         [InlineData("COM8", RobotType.RC_robot)]
         public void Logs_show_the_board_values_and_are_erased(string port, RobotType type)
         {
-            BackEnd.Connect(port, type);
+            Connect(port, type);
             long[] values = Values();
             try
             {
@@ -156,22 +157,35 @@ namespace Server.Tests
             return BackEnd.Wait<OperationLogResponseEvent>(mark);
         }
 
-        /// <summary>Runs job while the software table names the connected board's version as the newest (the update check comes first).</summary>
-        static void Up_to_date(Action job)
+        /// <summary>
+        /// Mainboard replacement while the software table names the connected board's version as
+        /// the newest (the update check comes first) and with no periodic telemetry, whose replies
+        /// would end each Bluetooth switch before the replacement sees it.
+        /// </summary>
+        static void Replace(string serial)
         {
             GlobalVariables.SoftwareVerions[] rows = Manager.Get_software_version_table().Where(r => r.robot_type == (int)Manager.Robot_info.Robot_type).ToArray();
             (int, int)[] versions = rows.Select(r => (r.software_version_release_id, r.software_version_test_id)).ToArray();
             foreach (GlobalVariables.SoftwareVerions row in rows)
                 (row.software_version_release_id, row.software_version_test_id) = (Manager.Robot_info.Software_release_id, Manager.Robot_info.Software_test_id);
+            Manager.Robot_enable_telemetry(false);
             try
             {
-                job();
+                Manager.Robot_mainboard_replacement(serial);
             }
             finally
             {
+                Manager.Robot_enable_telemetry(true);
                 for (int i = 0; i < rows.Length; i++)
                     (rows[i].software_version_release_id, rows[i].software_version_test_id) = versions[i];
             }
+        }
+
+        /// <summary>BackEnd.Connect, and time for the settings read to write the debug bitmap back after its event.</summary>
+        static void Connect(string port, RobotType type)
+        {
+            BackEnd.Connect(port, type);
+            Thread.Sleep(300);
         }
 
         static long[] Values() => GlobalVariables.Eeprom_param_values.Select(p => p.Parameter_value).ToArray();
