@@ -271,6 +271,7 @@ namespace Server
                 Robot_api.Eeprom_params_received.Reset();
                 if (Robot_api.Eeprom_params_received.WaitOne(TIME_FOR_ROBOT_RESPONSE))
                 {
+                    Eeprom_param_values.Find(x => x.Parameter_id == param_index)?.Parameter_value = RobotAPI.Requested_eeprom_param_value;
                     Publish(new Events.EepromParameterResponseEvent(param_index, RobotAPI.Requested_eeprom_param_value, Get_robot_eeprom_param_names()[param_index].ToString()));
                     success = true;
                     break;
@@ -605,7 +606,8 @@ namespace Server
         /// <param name="param_value"></param>
         public static void Set_robot_eeprom_param(int param_id, uint param_value)
         {
-            Robot_api.Robot_set_eeprom_param(param_id, param_value);
+            if (Robot_api.Robot_set_eeprom_param(param_id, param_value))
+                Eeprom_param_values.Find(x => x.Parameter_id == param_id)?.Parameter_value = (int)param_value;
         }
 
         /// <summary>
@@ -1267,14 +1269,13 @@ namespace Server
                 {
                     switch (robot_type)
                     {
-                        // A new API object: its constructor sets the family's tables and starts its
-                        // threads, where the one kept from an earlier connection has neither.
+                        // Another robot class gets a new API object: only the one built last runs the I/O threads.
                         case RobotType.RS_robot:
-                            Robot_api = new RsAPI(Devices[0].Connection_type);
+                            Robot_api = Robot_api as RsAPI ?? new RsAPI(Devices[0].Connection_type);
                             break;
 
                         case RobotType.RC_robot:
-                            Robot_api = new RcAPI(Devices[0].Connection_type);
+                            Robot_api = Robot_api as RcAPI ?? new RcAPI(Devices[0].Connection_type);
                             break;
 
                         case RobotType.RX_robot:
@@ -1770,18 +1771,18 @@ namespace Server
         {
             if (start_connection)
             {
-                Search_robot_enable = false;
+                if (robot_serial == string.Empty || station_name == string.Empty)
+                {
+                    Show_user_message("Remote Access", "Please enter a vaild robot serial and station name");
+                    return;
+                }
+                Find_robot(false);
                 if (Robot_api.Robot_communication_device.Is_open())
                     Robot_api.Robot_communication_device.Close();
 
                 Devices[0].Connection_type = ConnectionType.Http_client;
                 Robot_api.Set_Connection_Type(Devices[0].Connection_type);
                 await Task.Delay(TIME_FOR_ROBOT_RESPONSE);
-                if (robot_serial == string.Empty || station_name == string.Empty)
-                {
-                    Show_user_message("Remote Access", "Please enter a vaild robot serial and station name");
-                    return;
-                }
                 int session_id = Properties.Settings.Default.Remote_access_session_id;
                 Robot_api.Robot_communication_device.Update_port_parameters(robot_serial, station_name, session_id, true);
                 if (Robot_api.Robot_communication_device.Open(5, true))
@@ -1797,6 +1798,7 @@ namespace Server
                 else
                 {
                     Devices[0].Connection_type = ConnectionType.Serial_port;
+                    Robot_api.Set_Connection_Type(Devices[0].Connection_type);
                     Publish(new Events.RemoteAccessEvent(false, station_name, Properties.Settings.Default.Remote_access_session_id, robot_serial));
                 }
                 Search_robot_enable = true;
@@ -1817,7 +1819,7 @@ namespace Server
         /// <param name="pull_data_interval"></param>
         public static void Set_incoming_timer_interval(int http_server_type = -1, int robot_get_configuration_wait_time = -1, int pull_data_interval = -1)
         {
-            (Robot_api.Robot_communication_device as HttpClientDevice).Set_client_setting(http_server_type, robot_get_configuration_wait_time, pull_data_interval);
+            HttpClientDevice.Instance(ref RobotAPI.Incoming_byte_auto_reset_event).Set_client_setting(http_server_type, robot_get_configuration_wait_time, pull_data_interval);
         }
 
         #endregion server
