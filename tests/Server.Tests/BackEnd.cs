@@ -39,11 +39,14 @@ namespace Server.Tests
             if (Manager.Robot_info.Robot_type == robot_type && Manager.Robot_api.Robot_communication_device.Get_port_name() == port)
                 return;
             int mark = Mark();
+            long offset = Board_log_length(port);
             Manager.Find_robot(true, port);
             Assert.NotNull(Wait<ConnectedRobotChangeEvent>(mark, e => e.Robot_type == robot_type, 20000));
             Assert.NotNull(Wait<EepromParametersResponseEvent>(mark, e => e.All_params_returned, 60000));
-            // The bundle ends by writing the debug bitmap back: let that request be answered.
-            Thread.Sleep(300);
+            // The bundle ends by writing the debug bitmap (id 42) back: wait until the board has it.
+            string debug_bitmap_set = string.Format(" {0:X2} ", Manager.Get_robot_api_message_id("eeprom_param_set"));
+            Assert.True(Until(() => Board_frames(port, offset).Any(f => f.Length > 23 && f.Substring(8, 4) == debug_bitmap_set && f.Substring(18, 5) == "00 2A")));
+            Thread.Sleep(50);
         }
 
         /// <summary>The frames a board received since offset (its stand-in's log, one hex frame a line).</summary>

@@ -21,7 +21,7 @@ namespace Server.Tests
         [InlineData("COM8", RobotType.RC_robot, "RC0005678", 80000, "8.0")]
         public void Mainboard_replacement_writes_the_back_office_version(string port, RobotType type, string serial, int version, string version_name)
         {
-            Connect(port, type);
+            BackEnd.Connect(port, type);
             long[] values = Values();
             int version_id = Id("API_EEPROM_PARAM_ID_SOFTWARE_VERSION");
             long start = new FileInfo(Log(port)).Length;
@@ -48,7 +48,7 @@ namespace Server.Tests
         [Fact]
         public void Mainboard_replacement_refused_or_without_a_board()
         {
-            Connect("COM7", RobotType.RS_robot);
+            BackEnd.Connect("COM7", RobotType.RS_robot);
             long start = new FileInfo(Log("COM7")).Length;
             int mark = BackEnd.Mark();
             Replace("RS9999999");
@@ -62,7 +62,7 @@ namespace Server.Tests
             Manager.Close_com_port(false);
             MainboardReplecementEvent failed = BackEnd.Wait<MainboardReplecementEvent>(mark);
             Assert.Equal(("Invalid Case", true), (failed.Message, failed.Software_update_fail));
-            Connect("COM7", RobotType.RS_robot);
+            BackEnd.Connect("COM7", RobotType.RS_robot);
         }
 
         [Theory]
@@ -70,7 +70,7 @@ namespace Server.Tests
         [InlineData("COM8", RobotType.RC_robot)]
         public void Lawn_options_show_the_board_values_and_send_only_changes(string port, RobotType type)
         {
-            Connect(port, type);
+            BackEnd.Connect(port, type);
             long[] values = Values();
             int enable = Id("API_EEPROM_PARAM_ID_ENABLE_PROGRAM"), from = Id("API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_FROM");
             try
@@ -100,7 +100,7 @@ namespace Server.Tests
         [InlineData("COM8", RobotType.RC_robot, "142")]
         public void Lawn_options_table_shows_a_value_set_by_its_id(string port, RobotType type, string cell)
         {
-            Connect(port, type);
+            BackEnd.Connect(port, type);
             long[] values = Values();
             int mow_time = Id("API_EEPROM_PARAM_ID_PROGRAM_MOW_TIME_ZONE_MAIN");
             try
@@ -121,7 +121,7 @@ namespace Server.Tests
         [InlineData("COM8", RobotType.RC_robot)]
         public void Logs_show_the_board_values_and_are_erased(string port, RobotType type)
         {
-            Connect(port, type);
+            BackEnd.Connect(port, type);
             long[] values = Values();
             try
             {
@@ -179,13 +179,6 @@ namespace Server.Tests
                 for (int i = 0; i < rows.Length; i++)
                     (rows[i].software_version_release_id, rows[i].software_version_test_id) = versions[i];
             }
-        }
-
-        /// <summary>BackEnd.Connect, and time for the settings read to write the debug bitmap back after its event.</summary>
-        static void Connect(string port, RobotType type)
-        {
-            BackEnd.Connect(port, type);
-            Thread.Sleep(300);
         }
 
         static long[] Values() => GlobalVariables.Eeprom_param_values.Select(p => p.Parameter_value).ToArray();
