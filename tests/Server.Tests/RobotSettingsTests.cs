@@ -24,7 +24,7 @@ namespace Server.Tests
             BackEnd.Connect(port, type);
             long[] values = Values();
             int version_id = Id("API_EEPROM_PARAM_ID_SOFTWARE_VERSION");
-            long start = new FileInfo(Log(port)).Length;
+            long start = BackEnd.Board_log_length(port);
             int mark = BackEnd.Mark();
             Replace(serial);
             try
@@ -49,7 +49,7 @@ namespace Server.Tests
         public void Mainboard_replacement_refused_or_without_a_board()
         {
             BackEnd.Connect("COM7", RobotType.RS_robot);
-            long start = new FileInfo(Log("COM7")).Length;
+            long start = BackEnd.Board_log_length("COM7");
             int mark = BackEnd.Mark();
             Replace("RS9999999");
             Assert.Equal("Replacement procedure was: Unsuccessful", BackEnd.Wait<MainboardReplecementEvent>(mark).Message);
@@ -82,7 +82,7 @@ namespace Server.Tests
 
                 info.program_enable = !info.program_enable;
                 info.inactive_hour_from_1 += TimeSpan.FromMinutes(1);
-                long start = new FileInfo(Log(port)).Length;
+                long start = BackEnd.Board_log_length(port);
                 Assert.True(Manager.Send_lawn_options_data(info));
                 Assert.Equal(new[] { $"07 {Word(enable)} FE 00 00 {Word(info.program_enable ? 1 : 0)}", $"07 {Word(from)} FE 00 00 {Word((int)info.inactive_hour_from_1.TotalMinutes)}" },
                     Received(port, start).Where(f => f.StartsWith("07")).Select(f => f.Remove(f.Length - 3)));
@@ -191,14 +191,10 @@ namespace Server.Tests
                     Manager.Set_robot_eeprom_param(GlobalVariables.Eeprom_param_values[i].Parameter_id, (uint)values[i]);
         }
 
-        static string Log(string port) => Path.Combine(BackEnd.Root, "stubs", "robot", port + ".log");
-
         /// <summary>The frames the board received since offset start, each as its message id and payload ("07 00 2A FE ...").</summary>
         static string[] Received(string port, long start)
         {
-            using FileStream file = new FileStream(Log(port), FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-            file.Seek(start, SeekOrigin.Begin);
-            return new StreamReader(file).ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries)
+            return BackEnd.Board_frames(port, start)
                 .Select(line => line.Trim().Split(' ')).Select(f => string.Join(" ", f.Skip(3).Take(1).Concat(f.Skip(6)))).ToArray();
         }
 
