@@ -322,12 +322,12 @@ namespace Server
 
             while (number_of_params_received < (_last_param_index - first_param_index + 1) && _max_retries != 0) // try to get all params from index
             {
-                short number_of_params_to_request = (short)Math.Min(number_of_params_received + 35, _last_param_index);
+                short number_of_params_to_request = (short)Math.Min(first_param_index + number_of_params_received + 35, _last_param_index);
                 Robot_api.Robot_get_eeprom_params(miscellaneous_id, (short)(first_param_index + number_of_params_received), number_of_params_to_request, get_default_params);
                 if (Robot_api.Eeprom_params_received.WaitOne(TIME_FOR_ROBOT_RESPONSE))
                 {
                     int number_of_params_received_now = (int)Response_info[miscellaneous_id].api_parameters[0].parameter;
-                    if (number_of_params_received_now < (number_of_params_to_request - number_of_params_received))
+                    if (number_of_params_received_now < (number_of_params_to_request - first_param_index - number_of_params_received))
                     {
                         _max_retries--;
                     }

@@ -61,6 +61,14 @@ namespace Server.Tests
             Assert.True(Manager.Get_robot_eeprom_parameter_by_index(100));
             Assert.NotNull(BackEnd.Wait<EepromParameterResponseEvent>(mark, e => e.Param_index == 100 && e.Param_value == 1234));
 
+            // a bulk read of a range past id 0 fills the cache again (values and defaults)
+            GlobalVariables.Eeprom_param_values.Find(p => p.Parameter_id == 100).Parameter_value = 0;
+            GlobalVariables.Eeprom_param_values.Find(p => p.Parameter_id == 101).Parameter_default_value = -1;
+            Assert.True(Manager.Get_robot_eeprom_parameters(false, 40, 120));
+            Assert.True(Manager.Get_robot_eeprom_parameters(true, 40, 120));
+            Assert.Equal(1234, GlobalFunctions.Get_eeprom_value_by_id(100, GlobalVariables.Eeprom_param_values));
+            Assert.Equal(101 % 7, GlobalFunctions.Get_eeprom_value_by_id(101, GlobalVariables.Eeprom_param_values, true));
+
             Assert.True(Manager.Set_robot_eeprom_string(5, "STRING FIVE"));
             Assert.Equal("STRING FIVE", Manager.Get_robot_eeprom_string_value_by_id(5));
         }
