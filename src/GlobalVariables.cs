@@ -1252,13 +1252,18 @@ public class OutgoingPacketsQueue
             return_time = DateTime.Now.AddSeconds(new_timeout);
         }
 
+        // The check and the add are done under one lock (the mutex is reentrant, so Packet_exist
+        // takes it again), so two threads can't both queue the same packet.
+        mutex.WaitOne();
         if (Packet_exist(new_value))//don't add the same packet if it's already in que
+        {
+            mutex.ReleaseMutex();
             return;
+        }
 
         OutgoingPacketsQueueItem new_data = new OutgoingPacketsQueueItem(new_value, ref communication, new_priority, return_time);
         // The item is added and the event set inside the lock, so a woken sender always finds the
         // item in the list.
-        mutex.WaitOne();
         m_items.Add(new_data);
         m_outgoing_communication_auto_reset_event.Set();
         mutex.ReleaseMutex();

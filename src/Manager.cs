@@ -267,8 +267,8 @@ namespace Server
             bool success = false;
             while (!success && max_retries > 0)
             {
-                Robot_api.Robot_get_eeprom_param(param_index);
                 Robot_api.Eeprom_params_received.Reset();
+                Robot_api.Robot_get_eeprom_param(param_index);
                 if (Robot_api.Eeprom_params_received.WaitOne(TIME_FOR_ROBOT_RESPONSE))
                 {
                     Eeprom_param_values.Find(x => x.Parameter_id == param_index)?.Parameter_value = RobotAPI.Requested_eeprom_param_value;
@@ -363,9 +363,9 @@ namespace Server
             Received_all_robot_settings = false;
             bool b1 = Get_robot_eeprom_strings(0);
             Thread.Sleep(10);
-            bool b2 = Get_robot_eeprom_parameters(true, 0, -1, -1);
+            bool b2 = Get_robot_eeprom_parameters(true, 0, -1);
             Thread.Sleep(10);
-            bool b3 = Get_robot_eeprom_parameters(false, 0, -1, -1);
+            bool b3 = Get_robot_eeprom_parameters(false, 0, -1);
             if (b1 && b3 && b2)
             {
                 Received_all_robot_settings = true;
@@ -396,7 +396,7 @@ namespace Server
             if (send_new_request_to_robot)
             {
                 int tries = 0;
-                while (!Get_robot_telemetry() && tries < 10)
+                while (tries < 10 && !Get_robot_telemetry())
                 {
                     tries++;
                 }
@@ -1213,6 +1213,8 @@ namespace Server
                     {
                         Publish(new Events.ServerConnectionEvent(Tests_type_table, Software_version_table, "HTTP files download Failed", Sql_connection));
                         Catch_exception(ex, "Background_tasks_handler");
+                        // reported once: the next sync queues it again
+                        Remote_server_files_to_download.Remove(Remote_server_files_to_download.Keys.First());
                     }
                 }
                 else if (!Stm_files_exist)
@@ -1563,7 +1565,7 @@ namespace Server
                     }
                     catch (Exception ex)
                     {
-                        if (ex.GetType().IsAssignableFrom(typeof(System.UnauthorizedAccessException)))
+                        if (ex is System.UnauthorizedAccessException)
                         {
                             Show_user_message("Open Comport", ex.Message);
                         }
@@ -1590,7 +1592,7 @@ namespace Server
             }
             if (Properties.Settings.Default.Last_used_com_ports.Count == 0)
             {
-                if (Robot_api.Robot_communication_device.Get_ports_name().Count > 0)
+                if (Robot_api?.Robot_communication_device.Get_ports_name().Count > 0)
                     Properties.Settings.Default.Last_used_com_ports.Add(Robot_api.Robot_communication_device.Get_ports_name()[0].ToString());
                 else
                     Properties.Settings.Default.Last_used_com_ports.Add("COM1");
@@ -1729,6 +1731,8 @@ namespace Server
                 {
                     Sql_connection = false;
                     Publish(new Events.ServerConnectionEvent(Tests_type_table, Software_version_table, "FTP Connection Failed", Sql_connection));
+                    // not the previous folder's list
+                    files.Clear();
                 }
 
                 foreach (KeyValuePair<string, DateTime> remote_file in files)
@@ -1748,6 +1752,8 @@ namespace Server
                 {
                     Sql_connection = false;
                     Publish(new Events.ServerConnectionEvent(Tests_type_table, Software_version_table, "FTP Connection Failed", Sql_connection));
+                    // not the previous folder's list
+                    files.Clear();
                 }
                 foreach (KeyValuePair<string, DateTime> remote_file in files)
                 {
@@ -2196,9 +2202,13 @@ namespace Server
                 do
                 {
                     ftpAPI.File_download(Robot_info.Software_update_version_path_ftp, software_version_local_full_path, true, ftp_file_size);
-                    local_file_size = (int)(new System.IO.FileInfo(software_version_local_full_path).Length);
+                    local_file_size = File.Exists(software_version_local_full_path) ? (int)(new System.IO.FileInfo(software_version_local_full_path).Length) : 0;
                     download_retries++;
                 } while (local_file_size != ftp_file_size && download_retries != 3);
+                // A missing or partial file is not burnt, and not kept for the next run: the
+                // programmer then reports that it can't read the file.
+                if (ftp_file_size == 0 || local_file_size != ftp_file_size)
+                    File.Delete(software_version_local_full_path);
             }
         }
 
@@ -2291,8 +2301,8 @@ namespace Server
                         {
                             result = 1;
                         }
-                        stm_software_form.Start(true, arguments_array);
-                        stm_software_form.Software_version_program_start();
+                        if (result == 0)
+                            stm_software_form.Software_version_program_start();
 
                         result = stm_software_form.m_result;
                         while (!Robot_api.Robot_communication_device.Open(5, false))
@@ -2316,6 +2326,7 @@ namespace Server
             catch (Exception ex)
             {
                 Catch_exception(ex);
+                Publish(new Events.BurningResponseEvent(false, ex.Message));
             }
         }
 

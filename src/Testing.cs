@@ -69,12 +69,11 @@ namespace Server
         /// <returns>Test state</returns>
         public static async Task<TestState> Start_test(int test_id)
         {
-            // Marks the previous test as canceled so its run loop, which only continues while the
-            // state is InProgress, leaves at its next check. The 150 ms pause gives it time to do
-            // so before a new test replaces current_test.
+            // Marks the previous test as canceled so its run loop, which only continues while its
+            // own test's state is InProgress, leaves at its next check. The 150 ms pause gives it
+            // time to do so before a new test replaces current_test.
             current_test.Test_state = TestState.Canceled;
             await Task.Delay(150);
-            current_test.Test_state = TestState.InProgress;
             cancellation_token_source = new CancellationTokenSource();
             // The token is cancelled one second after start. The wait loops call
             // ThrowIfCancellationRequested only when Test_canceled is set, so they throw only
@@ -303,13 +302,15 @@ namespace Server
         /// <returns>Test state</returns>
         private static async Task<TestState> Start_test()
         {
+            TestType test = current_test;
             try
             {
                 // Each pass handles exactly one command: perform it, sample its results, judge
                 // them, record them, pick the next command, then wait the command's own Delay in
-                // milliseconds. The loop ends only when some step moves Test_state away from
-                // InProgress.
-                while (current_test.Test_state == TestState.InProgress)
+                // milliseconds. The loop ends only when some step moves the Test_state of the
+                // test it started with away from InProgress, so a run that a newer test canceled
+                // does not go on with the newer one.
+                while (test.Test_state == TestState.InProgress)
                 {
                     await Test_command_performe(current_test.Current_command);
                     await Get_command_results(current_test.Current_command);
@@ -767,7 +768,7 @@ namespace Server
         private static void Update_test_tree(TestCommandType command, bool is_update = false, int index = 0)
         {
             List<TestResultType> test_results = command.Test_Results;
-            string test_name = Tests_type_table.Find(test => test.Test_id == command.Test_id).Test_name;
+            string test_name = Tests_type_table.Find(test => test.Test_id == command.Test_id && test.Robot_type == (int)Manager.Robot_info.Robot_type).Test_name;
             TestTreeType test_tree;
             string required_min;
             string required_max;

@@ -49,6 +49,7 @@ namespace Server.API
                 ftp_request.Credentials = new NetworkCredential(ftp_username, ftp_password);
                 response = (FtpWebResponse)ftp_request.GetResponse();
                 last_modification_dictionary.Add(file.Remove(0, path.Length), response.LastModified);
+                response.Close();
             }
             if (ftp_stream != null) ftp_stream.Close();
             if (target_file != null) target_file.Close();
@@ -92,12 +93,15 @@ namespace Server.API
                         response = (FtpWebResponse)ftp_request.GetResponse();
 
                         files_list.Add(file_name, response.LastModified);
+                        response.Close();
                     }
                     
                 }
             }
             catch (Exception)
             {
+                // The caller reports a failed listing; an empty one would read as nothing to sync.
+                throw;
             }
             finally
             {
@@ -122,6 +126,9 @@ namespace Server.API
             reader = new StreamReader(ftp_stream);
 
             List<string> internal_List = reader.ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            // Opened here, so closed here: the caller's cleanup sees only its own.
+            reader.Close();
+            response.Close();
             foreach(string file in internal_List)
             {
                 if (Path.GetExtension(file) == string.Empty)

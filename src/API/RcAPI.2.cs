@@ -45,9 +45,8 @@ namespace Server.API
 			// Slots 13 and 14 both come from one byte, so they are always present or absent
 			// together. Slot 13 is bit 0 shifted down to 0 or 1.
 			Response_info[2].api_parameters[13].parameter = (API_MSG_TYPE_RC_TELEMETRY_DRIVE_OVERCURRENT >= num_values) ? 0 : ((incoming_packet[API_MSG_TYPE_RC_TELEMETRY_DRIVE_OVERCURRENT] & 1));
-			// Bit 1 is masked but not shifted, so this slot holds 0 or 2, not 0 or 1. Anything
-			// testing it for equality with 1 will never match.
-			Response_info[2].api_parameters[14].parameter = (API_MSG_TYPE_RC_TELEMETRY_DRIVE_OVERCURRENT >= num_values) ? 0 : (incoming_packet[API_MSG_TYPE_RC_TELEMETRY_DRIVE_OVERCURRENT] & 2);
+			// Slot 14 is bit 1 shifted down to 0 or 1, like slot 13.
+			Response_info[2].api_parameters[14].parameter = (API_MSG_TYPE_RC_TELEMETRY_DRIVE_OVERCURRENT >= num_values) ? 0 : ((incoming_packet[API_MSG_TYPE_RC_TELEMETRY_DRIVE_OVERCURRENT] & 2) >> 1);
 			Response_info[2].api_parameters[15].parameter = (API_MSG_TYPE_RC_TELEMETRY_MOW_PWM >= num_values) ? 0 : incoming_packet[API_MSG_TYPE_RC_TELEMETRY_MOW_PWM];
 			Response_info[2].api_parameters[16].parameter = (API_MSG_TYPE_RC_TELEMETRY_MOW_SPEED >= num_values) ? 0 : Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_MOW_SPEED);
 			Response_info[2].api_parameters[17].parameter = (API_MSG_TYPE_RC_TELEMETRY_MOW_CURRENT >= num_values) ? 0 : Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RC_TELEMETRY_MOW_CURRENT);

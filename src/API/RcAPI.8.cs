@@ -369,11 +369,8 @@ namespace Server.API
         };
         public enum MiscellaneousBluetoothTest : int
         {
-            /// <summary>
-            /// Both names carry the value 1, so the two are equal when compared as enum values.
-            /// </summary>
             marker_detect = 1,
-            marker_mac_address = 1
+            marker_mac_address = 2
         };
         /// <summary>
         /// gear_ratio = 1 up to wheel_radius = 4.

@@ -13,10 +13,8 @@ namespace Server.API
         public RcAPI(GlobalVariables.ConnectionType connection_type) : base(connection_type)
         {
             
-            // The shared instance is published before any table below is filled. Each construction
-            // also replaces the global tables with fresh empty ones, so anything still holding the
-            // old tables stops seeing updates.
-            instance = this;
+            // Each construction replaces the global tables with fresh empty ones, so anything
+            // still holding the old tables stops seeing updates.
             GlobalVariables.Telemetry_data_dictionary = new Dictionary<string, int>();
             GlobalVariables.Eeprom_string_dictionary = new Dictionary<string, int>();
             GlobalVariables.Analog_data_dictionary = new Dictionary<string,int>();
@@ -55,6 +53,8 @@ namespace Server.API
             {
                 GlobalVariables.Eeprom_param_values.Add(new GlobalVariables.APIEepromParameterType(myVal.ToString(), (int)myVal));
             }
+            // The shared instance is published once its tables are filled.
+            instance = this;
         }
         // API message ids
         // ****************************************************************************************

@@ -93,10 +93,11 @@ namespace Server.API
                 {
                     for (int k = 0; k < output_params.output_param_names.Count; k++)
                     {
-                        // Output values are indexed from slot 7 plus the output count. With an
-                        // output count of 2, the first output value is read from slot 9.
-                        long value_index = k + output_params_count + 7;
-                        // Slot 1 can hold a negative number, and the table can list more names
+                        // Output values follow the input values: from slot 7 plus the input
+                        // count. With an input count of 2, the first output value is read from
+                        // slot 9.
+                        long value_index = k + input_params_count + 7;
+                        // Slot 2 can hold a negative number, and the table can list more names
                         // than there are slots. Either case ends the loop, so the trailing output
                         // names are left out of the result.
                         if (value_index < 0 || value_index >= bit_parameters_count)
@@ -105,7 +106,7 @@ namespace Server.API
                         }
 
                         test_result_names.Add(output_params.output_param_names[k]);
-                        test_result_values.Add(Response_info[Manager.Get_robot_api_message_id("bit")].api_parameters[k  + output_params_count + 7].parameter.ToString());
+                        test_result_values.Add(Response_info[Manager.Get_robot_api_message_id("bit")].api_parameters[k  + input_params_count + 7].parameter.ToString());
                     }
                 }
             }

@@ -139,6 +139,11 @@ namespace Server.API
         private DebugInfoType debug_recived_data;
 
         /// <summary>
+        /// Held by each debug decoding task, so one frame is decoded at a time.
+        /// </summary>
+        private readonly object debug_lock = new object();
+
+        /// <summary>
         /// received_string_id - the received last string id from robot
         /// </summary>
         public int Received_string_id = -1;
@@ -272,8 +277,8 @@ namespace Server.API
             Init_Robot_settings();
             
             Acknowledge_recived_auto_reset_event = new AutoResetEvent(true);
-            uart_connection_type = new AutoResetEvent(true);
-            ble_connection_type = new AutoResetEvent(true);
+            uart_connection_type = new AutoResetEvent(false);
+            ble_connection_type = new AutoResetEvent(false);
             Eeprom_params_received = new AutoResetEvent(true);
             Incoming_byte_auto_reset_event = new AutoResetEvent(false);
             Find_robot_auto_reset_event = new AutoResetEvent(false);
@@ -457,9 +462,8 @@ namespace Server.API
                                             incoming_packet_index = 0;
                                             // The same buffer is reused for the next frame, so
                                             // anything that keeps the array past this call sees it
-                                            // being overwritten. The debug path hands it to
-                                            // Task.Run, so that task may read bytes from a later
-                                            // frame.
+                                            // being overwritten. The debug path hands a copy to
+                                            // its task.
                                             Analyze_incoming_communication_packet(incoming_packet);
                                             Robot_communication_device.Incoming_byte_auto_reset_event.Reset();
                                         }
@@ -634,10 +638,9 @@ namespace Server.API
                 }
                 catch (Exception ex)
                 {
-                   // This test is true only when the exception type is exactly
-                   // UnauthorizedAccessException, or a base type of it. Such a port is recorded as
-                   // locked and the search moves on to the next robot type.
-                   if (ex.GetType().IsAssignableFrom(typeof(UnauthorizedAccessException)))
+                   // A port that refuses access (UnauthorizedAccessException or a subclass) is
+                   // recorded as locked, and the search moves on to the next robot type.
+                   if (ex is UnauthorizedAccessException)
                         Robot_communication_device.Add_new_locked_comport(port);
                     Manager.Add_data_to_log("Search Robot Exception", ex.Message, "Find_robot");
                     Manager.Catch_exception(ex, "Find_robot");
@@ -681,9 +684,11 @@ namespace Server.API
                           if (Manager.Get_robot_debug_enable())
                           {
                               // Debug frames are decoded on a thread-pool task, which keeps the
-                              // receive thread free. The task reads the shared receive buffer,
-                              // which can be refilled by the next frame before the task finishes.
-                              Task.Run(() => Analyze_incoming_communication_packet_debug(incoming_packet));
+                              // receive thread free. The task gets a copy of the frame, since the
+                              // receive buffer is refilled by the next frame, and the tasks take
+                              // turns on the debug fields.
+                              byte[] debug_packet = (byte[])incoming_packet.Clone();
+                              Task.Run(() => { lock (debug_lock) Analyze_incoming_communication_packet_debug(debug_packet); });
                           }
                       }
                       break;
@@ -979,14 +984,12 @@ namespace Server.API
                                     {   //unsigned char  
                                         debug_raw_data = String.Empty;
                                         // This is byte data: each byte from offset 4 onward is
-                                        // printed as a signed value. This case publishes its
-                                        // result immediately and then again after the table lookup
-                                        // below.
+                                        // printed as a signed value, and published after the
+                                        // table lookup below, as the other data types are.
                                         for (int i = 1; i < incoming_packet[COM_PACKET_INDEX_MESSAGE_SIZE] - 3 - 2; i++)
                                         {
                                             debug_raw_data = debug_raw_data + GlobalFunctions.Convert_ubyte_to_sbyte(incoming_packet[3 + i]) + " ";
                                         }
-                                        Manager.Publish(new Events.DebugEvent(debug_raw_data));
                                     }break;
                                 case 1:
                                     {   //short
@@ -1192,6 +1195,9 @@ namespace Server.API
 
                     Packet_id_1 = id[0];
                     Packet_id_2 = id[1];
+                    // An acknowledge can only be for these ids from now on, so an earlier one is
+                    // cleared before the packet is queued, not after.
+                    Acknowledge_recived_auto_reset_event.Reset();
 
                     packet_id1 = Packet_id_1;
                     packet_id2 = Packet_id_2;
@@ -1537,11 +1543,10 @@ namespace Server.API
             {
                 user_parameters.Add(value);
             }
+            // Preparing the packet clears the acknowledge event, so an acknowledge that arrives
+            // before the wait below still counts.
             Robot_packet_send(Robot_prepare_packet_to_send(Manager.Get_robot_api_message_id("eeprom_string_set"), 0, 0, user_parameters, param_id, (byte)EepromParameterBitmap.bitmap_type_fixed_id));
 
-            // The event is reset after the packet is queued, so an acknowledge that arrives before
-            // this line is lost and the wait times out after 500 ms.
-            Acknowledge_recived_auto_reset_event.Reset();
             if (!Acknowledge_recived_auto_reset_event.WaitOne(500))
                 return false;
             else
@@ -1726,10 +1731,8 @@ namespace Server.API
         public bool Wait_for_acknowledge(int max_waiting_time = 500)
         {
             Acknowledge_recived = false;
-            // The event is reset right before waiting, so an acknowledge that arrived between
-            // sending and this call is discarded and the wait can time out even though the robot
-            // replied.
-            Acknowledge_recived_auto_reset_event.Reset();
+            // The event was cleared when the packet got its ids, so an acknowledge that arrived
+            // between sending and this call still ends the wait.
             if (!Acknowledge_recived_auto_reset_event.WaitOne(max_waiting_time))
                 return false;
             Acknowledge_recived = true;

@@ -195,7 +195,7 @@ namespace Server.API
         public enum MiscellaneousBluetoothTest
         {
             marker_detect = 1,
-            marker_mac_address = 1,
+            marker_mac_address = 2,
         };
 
         /// <summary>

@@ -345,10 +345,6 @@ namespace Server.API
 
         public RsAPI(GlobalVariables.ConnectionType connection_type) : base(connection_type)
         {
-            // Any direct construction replaces the shared instance, not only the one made through
-            // Instance.
-            instance = this;
-
             // The global lookup tables are created fresh here, so building another RsAPI discards
             // whatever a previous instance registered.
             GlobalVariables.Telemetry_data_dictionary = new Dictionary<string, int>();
@@ -393,6 +389,9 @@ namespace Server.API
                 GlobalVariables.Eeprom_param_values.Add(new GlobalVariables.APIEepromParameterType(ep.ToString(), (int)ep));
             }
 
+            // Any direct construction replaces the shared instance, not only the one made through
+            // Instance. It is published once its tables are filled.
+            instance = this;
         }
 
     }

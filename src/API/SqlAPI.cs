@@ -401,7 +401,7 @@ namespace Server.API {
             }
 
             Disconnect();
-            if (dt.Rows[0][column_requested] == DBNull.Value) return "";
+            if (dt.Rows.Count == 0 || dt.Rows[0][column_requested] == DBNull.Value) return "";
             return dt.Rows[0][column_requested].ToString();
         }
 
@@ -486,6 +486,9 @@ namespace Server.API {
             sql_params.Select_command.Dispose();
             sql_params.Data_adapter.Dispose();
 
+            // The connection above is a SQL one whatever type this instance has, and Disconnect
+            // closes the one of its type.
+            sql_params.Connection.Close();
             Disconnect();
 
             return row_values_arr;
@@ -713,7 +716,8 @@ namespace Server.API {
             switch (connection_type) {
                 case ConnectionType.WINDOWS_AUTHENTICATION:
                     ole_db_params.Select_command.Connection     = ole_db_params.Connection;
-                    ole_db_params.Select_command.CommandText    = "SELECT DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = " + table_name + " AND COLUMN_NAME = ?";
+                    ole_db_params.Select_command.CommandText    = "SELECT DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = ? AND COLUMN_NAME = ?";
+                    ole_db_params.Select_command.Parameters.AddWithValue("@table_name", table_name ?? "");
                     ole_db_params.Select_command.Parameters.AddWithValue("@column_name", column_id_name ?? "");
                     ole_db_params.Data_adapter.SelectCommand    = ole_db_params.Select_command;
                     ds.BeginInit();
@@ -730,7 +734,8 @@ namespace Server.API {
 
                 case ConnectionType.SQL_AUTHENTICATION:
                     sql_params.Select_command.Connection    = sql_params.Connection;
-                    sql_params.Select_command.CommandText   = "SELECT DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = " + table_name + " AND COLUMN_NAME = @column_name";
+                    sql_params.Select_command.CommandText   = "SELECT DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @table_name AND COLUMN_NAME = @column_name";
+                    sql_params.Select_command.Parameters.AddWithValue("@table_name", table_name ?? "");
                     sql_params.Select_command.Parameters.AddWithValue("@column_name", column_id_name ?? "");
                     sql_params.Data_adapter.SelectCommand   = sql_params.Select_command;
                     ds.BeginInit();
@@ -746,7 +751,7 @@ namespace Server.API {
             }
 
             Disconnect();
-            if (dt.Rows[0][0] == DBNull.Value) return "";
+            if (dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value) return "";
             return dt.Rows[0][0].ToString();
         }
 
@@ -854,6 +859,9 @@ namespace Server.API {
             sql_params.Select_command.Dispose();
             sql_params.Data_adapter.Dispose();
 
+            // The connection above is a SQL one whatever type this instance has, and Disconnect
+            // closes the one of its type.
+            sql_params.Connection.Close();
             Disconnect();
 
             return row_values_arr;

@@ -100,7 +100,7 @@ namespace Server.Communication_Types
             {
                 if (obj["Caption"] != null && obj["Caption"].ToString().Contains("(COM"))
                 {
-                    current_com = obj["Caption"].ToString().Substring(obj["Caption"].ToString().IndexOf("COM"));
+                    current_com = obj["Caption"].ToString().Substring(obj["Caption"].ToString().IndexOf("(COM") + 1);
                     current_com = current_com.Remove(current_com.Length - 1);
                     Computer_comports.Add(current_com);
                 }
@@ -121,6 +121,8 @@ namespace Server.Communication_Types
                 docking               .EventArrived += (object o, EventArrivedEventArgs args) => RaisePortsChangedIfNecessary(EventType.Removal);
                 arrival.Start();
                 removal.Start();
+                configuration_changed.Start();
+                docking.Start();
             }
             catch (ManagementException e)
             {
@@ -164,12 +166,12 @@ namespace Server.Communication_Types
             if (eventType == EventType.Insertion && removed.Count != 0)
             {
                 changed = true;
-                ports_name.Add(removed[0]);
+                ports_name.AddRange(removed);
             }
             else if (eventType == EventType.Removal && added.Count != 0)
             {
                 changed = true;
-                ports_name.Remove(added[0]);
+                ports_name.RemoveAll(added.Contains);
             }
 
             if (changed)
@@ -373,11 +375,10 @@ namespace Server.Communication_Types
             int read_counter = 0;
 
             timer.Start();
-            while (Serial_port.BytesToRead > 0 && timer.ElapsedMilliseconds < end_time)
+            while (Serial_port.BytesToRead > 0 && offset_counter < temp_buffer.Length && timer.ElapsedMilliseconds < end_time)
             {
-                read_counter = Serial_port.BytesToRead;
-                Serial_port.Read(temp_buffer, offset_counter, read_counter);
-                offset_counter += read_counter;
+                read_counter = Math.Min(Serial_port.BytesToRead, temp_buffer.Length - offset_counter);
+                offset_counter += Serial_port.Read(temp_buffer, offset_counter, read_counter);
             }
             timer.Restart();
             timer.Stop();

@@ -330,10 +330,10 @@ namespace Server.Communication_Types
 
         public override bool Is_buffer_empty()
         {
-            if (this.Is_open() && (this.Incomming_buffer.Count()) > 0)
-                return true; //not empty
+            if (this.Is_open() && Bytes_to_read() > 0)
+                return false; //not empty
 
-            return false;
+            return true;
         }
         public override List<string> Get_ports_name()
         {
@@ -344,7 +344,7 @@ namespace Server.Communication_Types
             byte[] result = new byte[COM_INCOMING_BUFFER_BYTES_NUMBER_MAX];
             if (!Is_buffer_empty())
             {
-                result = this.Incomming_buffer;
+                Array.Copy(this.Incomming_buffer, result, result.Length);
                 Discard_in_buffer();
             }
             return result;
@@ -355,7 +355,7 @@ namespace Server.Communication_Types
             if (!Is_buffer_empty())
             {
                 result = this.Incomming_buffer[0];
-                Array.Copy(Incomming_buffer, Incomming_buffer, this.Incomming_buffer.Length - 1);
+                Array.Copy(Incomming_buffer, 1, Incomming_buffer, 0, this.Incomming_buffer.Length - 1);
             }
             return result;
         }
@@ -368,7 +368,8 @@ namespace Server.Communication_Types
         }
         public override int Bytes_to_read()
         {
-            return (this.Incomming_buffer.Count());
+            // the bytes the pull handler has written into the buffer
+            return Receive_buffer_cyclic_index;
         }
 
         public int Get_status()

@@ -14,6 +14,7 @@ namespace Server.Communication_Types
         {
             bool Xml_file_exist = false;
             int wait_delay = 0;
+            if (!overwrite && File.Exists(xml_file_location)) return;
             while (!Xml_file_exist && wait_delay < 100)
             {
                 try
@@ -22,13 +23,13 @@ namespace Server.Communication_Types
                     {
                         File.Delete(xml_file_location);
                     }
-                    StreamWriter writer = new StreamWriter(xml_file_location);
+                    using StreamWriter writer = new StreamWriter(xml_file_location);
                     XmlSerializer ser = new XmlSerializer(obj.GetType());
                     ser.Serialize(writer, obj);
                     writer.Close();
                     Xml_file_exist = true;
                 }
-                catch (Exception) { wait_delay++; }
+                catch (Exception) { if (++wait_delay == 100) throw; }
             }
         }
         public static object Xml_read_text(object obj, string text)

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Reflection;
+using Server.API;
 using Server.Events;
 using Xunit;
 using static Server.Global_Variables.GlobalVariables;
@@ -46,6 +48,14 @@ namespace Server.Tests
         }
 
         [Fact]
+        public void A_listing_that_fails_throws_and_is_not_taken_for_an_empty_folder()
+        {
+            FtpAPI ftp = new FtpAPI("<SERVICE_USER>", "<SERVICE_PASSWORD>");
+            Assert.Equal(3, ftp.Get_files("ftp://files-main.example/Files/").Count);
+            Assert.ThrowsAny<WebException>(() => ftp.Get_files("ftp://files-main.example/Files/Missing/"));
+        }
+
+        [Fact]
         public void Burning_downloads_the_newer_version_burns_it_and_finds_the_board_again()
         {
             BackEnd.Connect("COM7", RobotType.RS_robot);
@@ -82,6 +92,34 @@ namespace Server.Tests
             BurningResponseEvent failed = BackEnd.Wait<BurningResponseEvent>(mark);
             Assert.False(failed.Success);
             Assert.StartsWith("Can't read the software file missing.hex", failed.Message);
+
+            // The newer version's file is missing on the server: the burning fails and leaves no file.
+            mark = BackEnd.Mark();
+            Manager.Check_for_software_update();
+            Assert.Equal("7.0", BackEnd.Wait<SoftwareUpdatesEvent>(mark).Version_name);
+            string on_server = Path.Combine(BackEnd.Root, "stubs/fileserver/root/Files", Files[7].Replace('\\', '/'));
+            File.Move(on_server, on_server + ".away");
+            try
+            {
+                File.Delete(LOCAL + Files[7]);
+                mark = BackEnd.Mark();
+                Manager.Close_com_port(true);
+                Manager.Robot_burnning(RobotType.RS_robot, "19200");
+                Assert.False(BackEnd.Wait<BurningResponseEvent>(mark).Success);
+                Assert.False(File.Exists(LOCAL + Files[7]));
+            }
+            finally
+            {
+                File.Move(on_server + ".away", on_server);
+            }
+
+            // A queued file that the HTTP server lacks is reported once, and the sync ends.
+            Idle();
+            mark = BackEnd.Mark();
+            Manager.Remote_server_files_to_download.Add(Manager.Http_robotools_folder_path + "missing.png", LOCAL + "missing.png");
+            ((System.Threading.ManualResetEvent)typeof(Manager).GetField("Robot_backgrond_thread_pause_event", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Set();
+            Assert.NotNull(BackEnd.Wait<ServerConnectionEvent>(mark, e => e.Message == "HTTP files download Failed"));
+            Assert.NotNull(BackEnd.Wait<ServerConnectionEvent>(mark, e => e.Download_files == false));
 
             Idle();
             ServerTablesTests.Stand_in("fileserver", "stop");

@@ -37,6 +37,14 @@ namespace Server.Tests
                 Assert.True(Manager.Get_robot_telemetry());
                 Assert.Equal(10 % 7, Manager.Get_robot_eeprom_parameter_value_by_index(10));
 
+                // The relay's buffer holds what was pulled: it is read a byte at a time, or whole as a copy.
+                Assert.False(relay.Is_buffer_empty());
+                Assert.InRange(relay.Bytes_to_read(), 1, CommunicationType.COM_INCOMING_BUFFER_BYTES_NUMBER_MAX - 1);
+                byte second = relay.Incomming_buffer[1];
+                relay.Read_byte();
+                Assert.Equal(second, relay.Read_byte());
+                Assert.Contains((byte)0xAA, relay.Read_all());
+
                 Manager.Remote_access(false, "RS0001234", "Station 1");
                 string answer = HttpAPI.Get_command($"http://appprod.toolkit.example/RemoteRobotConnection.asmx/RemoteClientPullData?sessionid={access.Session_id}");
                 Assert.Contains("<status>-1</status>", answer);

@@ -112,6 +112,12 @@ namespace Server.Tests
             Assert.Single(Received(port, offset, "final_test_enable"));
             Assert.Equal((byte)GlobalVariables.FactoryDefaultType.type_software, Received(port, offset, "factory_default").Single()[6]);
             Assert.Single(Received(port, offset, "reset"));
+
+            // a battery current calibration reply keeps both readings, in slots 1 and 2
+            int misc = Manager.Get_robot_api_message_id("miscellaneous");
+            Manager.Robot_api.Analyze_incoming_communication_packet(Manager.Robot_api.Robot_prepare_packet_to_send(misc, 1, 2,
+                new List<byte> { 0x01, 0x02, 0xFF, 0xFE }, Manager.Get_index_of_enum_value("MiscellaneousType", "battery_current_calibration")));
+            Assert.Equal(new long[] { 258, -2 }, Manager.Robot_api.Response_info[misc].api_parameters.Skip(1).Take(2).Select(p => p.parameter));
         }
 
         [Fact]
@@ -127,6 +133,17 @@ namespace Server.Tests
                 DebugEvent matched = BackEnd.Wait<DebugEvent>(mark, e => e.Debug_smart_data != null);
                 Assert.Equal("Wire", matched.Debug_smart_data.Debug_gruop_name);
                 Assert.Equal(new[] { "20", "30", "40" }, matched.Debug_smart_data.Debug_data.Select(p => p.Value));
+
+                // the frame is decoded as it came, though the receive buffer is refilled by the next one at once
+                List<byte> frame = new List<byte> { 0xAA, 0, (byte)GlobalVariables.GlobalParameterMessageType.PRODUCT_TYPE_RESPONSE_DEBUG_STRING };
+                frame.AddRange(System.Text.Encoding.ASCII.GetBytes("300 copy 1 2"));
+                frame.Add(0);
+                byte[] packet = frame.ToArray();
+                packet[1] = (byte)packet.Length;
+                packet[^1] = GlobalFunctions.Check_sum(packet, packet.Length);
+                Manager.Robot_api.Analyze_incoming_communication_packet(packet);
+                Array.Clear(packet, 3, packet.Length - 3);
+                Assert.NotNull(BackEnd.Wait<DebugEvent>(mark, e => e.Debug_data == "300 copy 1 2"));
             }
             finally
             {

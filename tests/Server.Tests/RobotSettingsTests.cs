@@ -88,6 +88,11 @@ namespace Server.Tests
                     Received(port, start).Where(f => f.StartsWith("07")).Select(f => f.Remove(f.Length - 3)));
                 GlobalVariables.LawnOptionsInfo again = Lawn_options().Lawn_options_info;
                 Assert.Equal((info.program_enable, info.inactive_hour_from_1), (again.program_enable, again.inactive_hour_from_1));
+
+                // each day has a bit of its own: Sunday alone reads back as Sunday alone
+                again.inactive_days = new[] { true, false, false, false, false, false, false };
+                Assert.True(Manager.Send_lawn_options_data(again));
+                Assert.Equal(again.inactive_days, Lawn_options().Lawn_options_info.inactive_days);
             }
             finally
             {

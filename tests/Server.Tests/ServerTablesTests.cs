@@ -136,6 +136,12 @@ namespace Server.Tests
             Assert.Equal("0X5", fail.Output_values[2]);
             Assert.Equal(new[] { "Battery voltage low", "Charging circuit fault" }, fail.Errors_messages);
 
+            // the output values follow the input values: one input (500), then the outputs 11, 12, 13
+            mark = BackEnd.Mark();
+            List<byte> words = new[] { 16, 9, 1, 0, 0, 0, 0, 500, 11, 12, 13 }.SelectMany(w => new[] { (byte)(w >> 8), (byte)w }).ToList();
+            Manager.Robot_api.Analyze_incoming_communication_packet(Manager.Robot_api.Robot_prepare_packet_to_send(Manager.Get_robot_api_message_id("bit"), 1, 2, words));
+            Assert.Equal(new[] { "500", "11", "12", "13" }, BackEnd.Wait<BitTestResultsEvent>(mark).Output_values.Skip(4));
+
             Assert.Equal("test_battery", Manager.Get_robot_bits(RobotType.RS_robot)[16]);
             Assert.Equal(new[] { "Battery temperature out of range" }, Manager.Get_bit_error_messages("test_battery", RobotType.RS_robot, 2));
         }
