@@ -188,7 +188,7 @@ namespace Server.API
         /// <summary>
         /// Builds one row per zone: main, A, B, then subzones 1 to 4. Cells are addressed by column
         /// position, so the order of Lawn_options_table_columns must match these indexes. Cells a
-        /// zone does not set, such as 3 and 6 for subzones or 11 to 13 for the main zones, stay
+        /// zone does not set, such as 3, 6 and 15 for subzones or 11 to 13 for the main zones, stay
         /// DBNull.
         /// </summary>
         public override System.Data.DataTable Get_lawn_options_table()
@@ -272,7 +272,6 @@ namespace Server.API
             row[12] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_ENTER_MARKER_ID_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values));
             row[13] = GlobalFunctions.Convert_marker_id_robot_to_pc((int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SUBZONE_PASSAGE_EXIT_MARKER_ID_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values));
             row[14] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PERIMETER_ISLAND_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
-            row[15] = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_EDGE_ZONE_B, GlobalVariables.Eeprom_param_values) != 0 ? "Enable" : "Disable";
             lawn_options_table.Rows.Add(row);
 
 

@@ -112,8 +112,11 @@ namespace Server.Tests
             {
                 Manager.Set_robot_eeprom_param(mow_time, 42);
                 Assert.Equal(42, Manager.Get_robot_eeprom_parameter_value_by_index((short)mow_time));
-                DataRow main = Lawn_options().Lawn_options_table.Rows[0];
-                Assert.Equal(("Zone Main", cell), (main[0], main[5]));
+                DataTable table = Lawn_options().Lawn_options_table;
+                Assert.Equal(("Zone Main", cell), (table.Rows[0][0], table.Rows[0][5]));
+                // edge enable is set for the zones, none of the subzones shows one
+                if (type == RobotType.RC_robot)
+                    Assert.All(table.Rows.Cast<DataRow>().Skip(3), row => Assert.Equal(DBNull.Value, row[15]));
             }
             finally
             {
