@@ -11,7 +11,7 @@ namespace Server.Tests
     /// <summary>The remote-access relay (stubs/robot --http on 127.0.0.3:80) plays an RS board.</summary>
     public class RemoteAccessTests
     {
-        const int PRODUCTION = 2, TEST = 0; // Http_ClientDevice's server types
+        const int PRODUCTION = 2, TEST = 0; // HttpClientDevice's server types
 
         [Fact]
         public void Board_is_reached_through_the_relay_and_serial_comes_back()
