@@ -31,7 +31,7 @@ namespace Server.Communication_Types
         static ManagementEventWatcher docking;
 
         private const Parity PARITY = Parity.None;
-        private const byte DATA_BYTES = 8;
+        private const byte DATA_BITS = 8;
         private const StopBits STOP_BIT = StopBits.One;
         private const Handshake HAND_SHAKE = Handshake.None;
         private const bool DTR_ENABLE = false;
@@ -73,7 +73,7 @@ namespace Server.Communication_Types
 
             Serial_port = new SerialPort();
             Serial_port.Parity = PARITY;
-            Serial_port.DataBits = DATA_BYTES;
+            Serial_port.DataBits = DATA_BITS;
             Serial_port.StopBits = STOP_BIT;
             Serial_port.Handshake = HAND_SHAKE;
             Serial_port.DtrEnable = DTR_ENABLE;
@@ -131,11 +131,11 @@ namespace Server.Communication_Types
             List<string> available =  Check_for_available_ports(Computer_comports);
             return available;
         }
-        private List<string> Check_for_available_ports(List<string> all_ports)
+        private List<string> Check_for_available_ports(List<string> port_names)
         {
             List<string> available = new List<string>();
             SerialPort serial       = new SerialPort();
-            foreach (string current_port in all_ports)
+            foreach (string current_port in port_names)
             {
                 try
                 {
@@ -159,19 +159,19 @@ namespace Server.Communication_Types
         }
         private static void RaisePortsChangedIfNecessary(EventType eventType)
         {
-            var added   = All_ports.Except(SerialPort.GetPortNames().ToList()).ToList();
-            var removed = SerialPort.GetPortNames().ToList().Except(All_ports).ToList();
+            var gone_ports = All_ports.Except(SerialPort.GetPortNames().ToList()).ToList();
+            var new_ports  = SerialPort.GetPortNames().ToList().Except(All_ports).ToList();
             bool changed = false;
 
-            if (eventType == EventType.Insertion && removed.Count != 0)
+            if (eventType == EventType.Insertion && new_ports.Count != 0)
             {
                 changed = true;
-                ports_name.AddRange(removed);
+                ports_name.AddRange(new_ports);
             }
-            else if (eventType == EventType.Removal && added.Count != 0)
+            else if (eventType == EventType.Removal && gone_ports.Count != 0)
             {
                 changed = true;
-                ports_name.RemoveAll(added.Contains);
+                ports_name.RemoveAll(gone_ports.Contains);
             }
 
             if (changed)
