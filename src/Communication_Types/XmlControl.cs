@@ -13,9 +13,9 @@ namespace Server.Communication_Types
         public static void Xml_write(object obj, string xml_file_location, bool overwrite = true)
         {
             bool Xml_file_exist = false;
-            int wait_delay = 0;
+            int attempts = 0;
             if (!overwrite && File.Exists(xml_file_location)) return;
-            while (!Xml_file_exist && wait_delay < 100)
+            while (!Xml_file_exist && attempts < 100)
             {
                 try
                 {
@@ -29,12 +29,12 @@ namespace Server.Communication_Types
                     writer.Close();
                     Xml_file_exist = true;
                 }
-                catch (Exception) { if (++wait_delay == 100) throw; }
+                catch (Exception) { if (++attempts == 100) throw; }
             }
         }
         public static object Xml_read_text(object obj, string text)
         {
-            object temp_question_record = null;
+            object read_object = null;
             byte[] byteArray = new UTF8Encoding().GetBytes(text);
             MemoryStream stream = new MemoryStream(byteArray);
             StreamReader reader = new StreamReader(stream);
@@ -43,12 +43,12 @@ namespace Server.Communication_Types
                 try
                 {
                     XmlSerializer ser = new XmlSerializer(obj.GetType());
-                    temp_question_record = ser.Deserialize(reader);
+                    read_object = ser.Deserialize(reader);
                 }
                 catch (Exception) { }
             }
             reader.Close();
-            return temp_question_record;
+            return read_object;
         }
     }
 }
