@@ -55,7 +55,7 @@ namespace Server.Communication_Types
         const int MAX_CONNECTION_RETRY = 5;
         const int HTTP_REQUEST_RETRY_WAIT_TIME = 100;
         const int ROBOT_GET_CONFIGURATION_WAIT_TIME = 150;
-        const int REMOTE_CLIENT_PULL_DATAT_TIMER_INTERVAL = 100;
+        const int REMOTE_CLIENT_PULL_DATA_TIMER_INTERVAL = 100;
 
 
 
@@ -105,7 +105,7 @@ namespace Server.Communication_Types
             this.Robot_get_configuration_wait_time = ROBOT_GET_CONFIGURATION_WAIT_TIME;
 
             // http remote client
-            remote_client_pull_data_timer_interval = HttpClientDevice.REMOTE_CLIENT_PULL_DATAT_TIMER_INTERVAL;
+            remote_client_pull_data_timer_interval = HttpClientDevice.REMOTE_CLIENT_PULL_DATA_TIMER_INTERVAL;
             this.Remote_client_pull_data_timer = new System.Timers.Timer(remote_client_pull_data_timer_interval);
             this.Remote_client_pull_data_timer.Enabled = false;
             // One pull at a time: the handler starts the timer again when it is done.
