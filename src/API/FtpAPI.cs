@@ -38,7 +38,7 @@ namespace Server.API
             reader = new StreamReader(ftp_stream);
 
             all_files = new List<string>();
-            Exclude_all_files_from_folder(ftp_request,response,ftp_stream, reader, path);
+            Collect_all_files_from_folder(ftp_request,response,ftp_stream, reader, path);
 
             //fill the dictionary;
             foreach (String file in all_files)
@@ -79,10 +79,10 @@ namespace Server.API
                 ftp_stream = response.GetResponseStream();
                 reader = new StreamReader(ftp_stream);
 
-                List<string> something_list = reader.ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                List<string> file_names = reader.ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
 
                 //fill the dictionary;
-                foreach(string file_name in something_list)
+                foreach(string file_name in file_names)
                 {
                     if (Path.GetExtension(file_name) != string.Empty)
                     {
@@ -114,7 +114,7 @@ namespace Server.API
 
             return files_list;
         }
-        private void Exclude_all_files_from_folder(FtpWebRequest ftp_request, FtpWebResponse response, Stream ftp_stream, StreamReader reader, string path)
+        private void Collect_all_files_from_folder(FtpWebRequest ftp_request, FtpWebResponse response, Stream ftp_stream, StreamReader reader, string path)
         {
             if (!path.EndsWith("/")) path += "/";
             ftp_request = WebRequest.Create(new Uri(path)) as FtpWebRequest;
@@ -125,15 +125,15 @@ namespace Server.API
             ftp_stream = response.GetResponseStream();
             reader = new StreamReader(ftp_stream);
 
-            List<string> internal_List = reader.ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            List<string> entry_names = reader.ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
             // Opened here, so closed here: the caller's cleanup sees only its own.
             reader.Close();
             response.Close();
-            foreach(string file in internal_List)
+            foreach(string file in entry_names)
             {
                 if (Path.GetExtension(file) == string.Empty)
                 {
-                    Exclude_all_files_from_folder(ftp_request, response,ftp_stream, reader, path + file);
+                    Collect_all_files_from_folder(ftp_request, response,ftp_stream, reader, path + file);
                 }
                 else
                 {
