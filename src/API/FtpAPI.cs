@@ -24,7 +24,6 @@ namespace Server.API
             Dictionary<string, DateTime> last_modification_dictionary = new Dictionary<string, DateTime>();
             FtpWebRequest ftp_request;
             Stream ftp_stream = null;
-            FileStream target_file = null;
             FtpWebResponse response = null;
             StreamReader reader = null;
 
@@ -52,7 +51,6 @@ namespace Server.API
                 response.Close();
             }
             if (ftp_stream != null) ftp_stream.Close();
-            if (target_file != null) target_file.Close();
             if (response != null) response.Close();
             if (reader != null) reader.Close();
 
@@ -64,7 +62,6 @@ namespace Server.API
             Dictionary<string, DateTime> files_list = new Dictionary<string, DateTime>();
             FtpWebRequest ftp_request;
             Stream ftp_stream       = null;
-            FileStream target_file  = null;
             FtpWebResponse response = null;
             StreamReader reader     = null;
 
@@ -106,7 +103,6 @@ namespace Server.API
             finally
             {
                 if (ftp_stream != null) ftp_stream.Close();
-                if (target_file != null) target_file.Close();
                 if (response != null) response.Close();
                 if (reader != null) reader.Close();
                 if (response != null) response.Close();
@@ -145,7 +141,6 @@ namespace Server.API
         {
             FtpWebRequest ftp_request;
             Stream ftp_stream = null;
-            FileStream target_file = null;
             FtpWebResponse response = null;
             
 
@@ -170,7 +165,6 @@ namespace Server.API
             finally
             {
                 if (ftp_stream != null) ftp_stream.Close();
-                if (target_file != null) target_file.Close();
                 if (response != null) response.Close();
             }
         }
@@ -192,7 +186,7 @@ namespace Server.API
                 response = ftp_request.GetResponse() as FtpWebResponse;
                 ftp_stream = response.GetResponseStream();
                 int buffer_size = 2048;
-                byte[] buffer = new byte[2048];
+                byte[] buffer = new byte[buffer_size];
                 target_file = new FileStream(file_path, FileMode.Create);
                 int read_count = ftp_stream.Read(buffer, 0, buffer_size);
                 while (read_count > 0)
