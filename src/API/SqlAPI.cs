@@ -112,7 +112,7 @@ namespace Server.API {
         private string database_path;
         private string database_username;
         private string database_password;
-        private String database_initial;
+        private String database_initial_catalog;
 
 
 
@@ -129,7 +129,7 @@ namespace Server.API {
         }
 
         public string Database_initial_catalog {
-            set { database_initial = value; }
+            set { database_initial_catalog = value; }
         }
 
 
@@ -180,7 +180,7 @@ namespace Server.API {
                     sql_params.Select_command   = new SqlCommand();
                     sql_params.Connection       = new SqlConnection();
                     sql_params.Connection.ConnectionString =
-                        "Initial Catalog= " + database_initial  +";Password=" + database_password + ";User ID=" + database_username + ";Data Source=" + database_path + ";";
+                        "Initial Catalog= " + database_initial_catalog  +";Password=" + database_password + ";User ID=" + database_username + ";Data Source=" + database_path + ";";
                     try {
                         sql_params.Connection.Open();
                         
@@ -887,7 +887,7 @@ namespace Server.API {
                         sb.Append("' AND COLUMN_NAME = '");
                         sb.Append(column.Replace("'", "''"));
                         sb.Append("') BEGIN ALTER TABLE [");
-                        sb.Append(database_initial);
+                        sb.Append(database_initial_catalog);
                         sb.Append("].[dbo].[");
                         sb.Append(table_name);
                         sb.Append("] ADD [");
@@ -909,7 +909,7 @@ namespace Server.API {
                         sb2.Append("' AND COLUMN_NAME = '");
                         sb2.Append(column.Replace("'", "''"));
                         sb2.Append("') BEGIN ALTER TABLE [");
-                        sb2.Append(database_initial);
+                        sb2.Append(database_initial_catalog);
                         sb2.Append("].[dbo].[");
                         sb2.Append(table_name);
                         sb2.Append("] ADD [");
