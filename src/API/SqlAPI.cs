@@ -777,10 +777,8 @@ namespace Server.API {
                     var rows = datatable.Rows;
                     var indexer = 0;
                     var description = new string[rows.Count];
-                    object temp_var;
                     foreach (DataRow row in rows) {
-                        temp_var = rows[indexer][2];
-                        description[indexer] = temp_var.ToString();
+                        description[indexer] = rows[indexer][2].ToString();
                         indexer++;
                     }
 
@@ -805,8 +803,7 @@ namespace Server.API {
                         indexer = 0;
                         description = new string[rows.Count];
                         foreach (DataRow row in rows) {
-                            temp_var = rows[indexer][2];
-                            description[indexer] = temp_var.ToString();
+                            description[indexer] = rows[indexer][2].ToString();
                             indexer++;
                         }
 
