@@ -49,7 +49,7 @@ namespace Server
         public static RobotConfigurationInfo Robot_info;
         private static string software_version_local_full_path;
         public static string last_mainboard_serial;
-        private static SearchRobotComPortMode Saerch_mode;
+        private static SearchRobotComPortMode Search_mode;
         public static DealerInfoType Dealer_info;
         public static bool Search_robot_enable;
         public static bool Robot_keep_alive_enable;
@@ -108,7 +108,7 @@ namespace Server
             Robot_get_eeprom_strings_enable = false;
             Robot_get_setting_enable = false;
             Robot_get_debug_enable = false;
-            Saerch_mode = SearchRobotComPortMode.all_ports;
+            Search_mode = SearchRobotComPortMode.all_ports;
             Remote_server_files_to_download = new Dictionary<string, string>();
             // default times
             Robot_Check_connection_time = ROBOT_CHECK_CONNECTION_ROBOT_CONNECTED_DEFAULT_TIME;
@@ -314,26 +314,26 @@ namespace Server
             }
 
             Robot_api.Eeprom_params_received.Reset();
-            int miscellaneous_id = Get_robot_api_message_id("eeprom_params_get");
+            int api_msg_id = Get_robot_api_message_id("eeprom_params_get");
             if (get_default_params)
             {
-                miscellaneous_id = Get_robot_api_message_id("eeprom_default_params_get");
+                api_msg_id = Get_robot_api_message_id("eeprom_default_params_get");
             }
 
             while (number_of_params_received < (_last_param_index - first_param_index + 1) && _max_retries != 0) // try to get all params from index
             {
-                short number_of_params_to_request = (short)Math.Min(first_param_index + number_of_params_received + 35, _last_param_index);
-                Robot_api.Robot_get_eeprom_params(miscellaneous_id, (short)(first_param_index + number_of_params_received), number_of_params_to_request, get_default_params);
+                short last_param_id_to_request = (short)Math.Min(first_param_index + number_of_params_received + 35, _last_param_index);
+                Robot_api.Robot_get_eeprom_params(api_msg_id, (short)(first_param_index + number_of_params_received), last_param_id_to_request, get_default_params);
                 if (Robot_api.Eeprom_params_received.WaitOne(TIME_FOR_ROBOT_RESPONSE))
                 {
-                    int number_of_params_received_now = (int)Response_info[miscellaneous_id].api_parameters[0].parameter;
-                    if (number_of_params_received_now < (number_of_params_to_request - first_param_index - number_of_params_received))
+                    int number_of_params_received_now = (int)Response_info[api_msg_id].api_parameters[0].parameter;
+                    if (number_of_params_received_now < (last_param_id_to_request - first_param_index - number_of_params_received))
                     {
                         _max_retries--;
                     }
                     for (int parameter_index = 0; parameter_index < number_of_params_received_now; parameter_index++)
                     {
-                        int new_param_value = (int)Response_info[miscellaneous_id].api_parameters[parameter_index + 1].parameter;
+                        int new_param_value = (int)Response_info[api_msg_id].api_parameters[parameter_index + 1].parameter;
                         int param_index = Eeprom_param_values.FindIndex(x => x.Parameter_id == first_param_index + number_of_params_received + parameter_index);
                         if (!param_index.Equals(-1)) // this mainboard recognizes this index
                         {
@@ -361,12 +361,12 @@ namespace Server
         private static void Get_robot_settings()
         {
             Received_all_robot_settings = false;
-            bool b1 = Get_robot_eeprom_strings(0);
+            bool strings_received = Get_robot_eeprom_strings(0);
             Thread.Sleep(10);
-            bool b2 = Get_robot_eeprom_parameters(true, 0, -1);
+            bool default_params_received = Get_robot_eeprom_parameters(true, 0, -1);
             Thread.Sleep(10);
-            bool b3 = Get_robot_eeprom_parameters(false, 0, -1);
-            if (b1 && b3 && b2)
+            bool params_received = Get_robot_eeprom_parameters(false, 0, -1);
+            if (strings_received && params_received && default_params_received)
             {
                 Received_all_robot_settings = true;
             }
@@ -586,8 +586,8 @@ namespace Server
         public static void Set_robot_gebug_parameter_visibility(DebugTypes debug_type, string param_name, bool is_enable)
         {
             List<DebugInfoType> list = GlobalVariables.Debug_info_Table.FindAll(current_debug_type => current_debug_type.Robot_type == Robot_info.Robot_type && current_debug_type.Debug_type == debug_type);
-            DebugInfoType filtered_list = list.Where(current_row => current_row.Debug_data.Find(current_param => current_param.Name == param_name) != null).ToList()[0];
-            filtered_list.Debug_data.Find(current_param => current_param.Name == param_name).Show_param = is_enable;
+            DebugInfoType debug_info = list.Where(current_row => current_row.Debug_data.Find(current_param => current_param.Name == param_name) != null).ToList()[0];
+            debug_info.Debug_data.Find(current_param => current_param.Name == param_name).Show_param = is_enable;
         }
 
         /// <summary>
@@ -713,7 +713,7 @@ namespace Server
 
         public static List<string> Get_bit_error_messages(int bit_test_id, RobotType robot_type, long error_number)
         {
-            long comper_value = 1;
+            long bit_mask = 1;
             int number_of_bits = 32;
             Dictionary<int, string> error_dictionary = new Dictionary<int, string>();
             List<string> bit_failuer_reasons = new List<string>();
@@ -726,14 +726,14 @@ namespace Server
             }
             for (int i = 0; i < number_of_bits; i++)
             {
-                if ((error_number & comper_value) != 0)
+                if ((error_number & bit_mask) != 0)
                 {
                     if (error_dictionary.ContainsKey(i))
                     {
                         bit_failuer_reasons.Add(error_dictionary[i]);
                     }
                 }
-                comper_value = comper_value << 1;
+                bit_mask = bit_mask << 1;
             }
             return bit_failuer_reasons;
         }
@@ -1083,20 +1083,20 @@ namespace Server
                         switch (device.Connection_type)
                         {
                             case ConnectionType.Serial_port:
-                                if (Saerch_mode == SearchRobotComPortMode.all_ports)
+                                if (Search_mode == SearchRobotComPortMode.all_ports)
                                 {
                                     Get_Comport_list();
                                 }
-                                foreach (string port_index in Search_robot_com_ports)
+                                foreach (string port_name in Search_robot_com_ports)
                                 {
                                     try
                                     {
-                                        RobotType finded_robot = Robot_api.Find_robot(port_index);
+                                        RobotType finded_robot = Robot_api.Find_robot(port_name);
                                         Set_robot_type(finded_robot);
                                         if (finded_robot != RobotType.None)
                                         {
-                                            Saerch_mode = SearchRobotComPortMode.singel_port;
-                                            Search_robot_com_ports = new List<string>() { port_index };
+                                            Search_mode = SearchRobotComPortMode.singel_port;
+                                            Search_robot_com_ports = new List<string>() { port_name };
                                             Start_robot_communication();
                                             break;
                                         }
@@ -1466,11 +1466,11 @@ namespace Server
                 }
                 if (com_port == "Auto")
                 {
-                    Saerch_mode = SearchRobotComPortMode.all_ports;
+                    Search_mode = SearchRobotComPortMode.all_ports;
                 }
                 else
                 {
-                    Saerch_mode = SearchRobotComPortMode.singel_port;
+                    Search_mode = SearchRobotComPortMode.singel_port;
                     Search_robot_com_ports = new List<string>() { com_port };
                 }
             }
