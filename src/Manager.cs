@@ -1514,7 +1514,7 @@ namespace Server
                     Properties.Settings.Default.Last_used_com_ports.Remove(Robot_api.Robot_communication_device.Get_port_name());
                     Properties.Settings.Default.Last_used_com_ports.Insert(0, Robot_api.Robot_communication_device.Get_port_name());
                 }
-                else if (Properties.Settings.Default.Last_used_com_ports.Count == 5)
+                else if (Properties.Settings.Default.Last_used_com_ports.Count == MAX_PORTS_SETTING_TO_SAVE)
                 {
                     Properties.Settings.Default.Last_used_com_ports.Insert(0, Robot_api.Robot_communication_device.Get_port_name());
                     Properties.Settings.Default.Last_used_com_ports.RemoveAt(Properties.Settings.Default.Last_used_com_ports.Count - 1);
@@ -2394,7 +2394,7 @@ namespace Server
                 if (row["Software Test ID"] != DBNull.Value) input_param.software_test_id = (int)row["Software Test ID"];
                 if (row["Mainboard ID"] != DBNull.Value) input_param.mainboard_id = (int)row["Mainboard ID"];
                 if (row["API version ID"] != DBNull.Value) input_param.api_version_id = (int)row["API version ID"];
-                for (int i = 1; i <= 50; i++)
+                for (int i = 1; i <= SMART_TEST_MAX_INPUT_PARAM; i++)
                 {
                     if (row["Input Param " + i + " Name"] != DBNull.Value)
                     {
@@ -2417,7 +2417,7 @@ namespace Server
                 if (row["Product Family ID"] != DBNull.Value) output_param.robot_type = (int)row["Product Family ID"];
                 if (row["Test ID"] != DBNull.Value) output_param.test_id = (int)row["Test ID"];
                 if (row["Test Name"] != DBNull.Value) output_param.test_name = row["Test Name"].ToString();
-                for (int i = 1; i <= 50; i++)
+                for (int i = 1; i <= SMART_TEST_MAX_OUTPUT_PARAM; i++)
                 {
                     if (row["Output Param " + i + " Name"] != DBNull.Value)
                     {
@@ -2574,7 +2574,7 @@ namespace Server
                 if (row["Debug Row Param Count"] != DBNull.Value) debugInfoType.Debug_row_param_count = (int)row["Debug Row Param Count"];
                 if (row["Debug String"] != DBNull.Value) debugInfoType.Debug_string = row["Debug String"].ToString();
                 if (row["Debug Group Name"] != DBNull.Value) debugInfoType.Debug_gruop_name = row["Debug Group Name"].ToString();
-                for (int i = 1; i <= 150; i++)
+                for (int i = 1; i <= DEBUG_MAX_PARAM; i++)
                 {
                     if (row["Param " + i] != DBNull.Value) debugInfoType.Debug_data.Add(new DebugInfoType.DebugParametersType() { Name = row["Param " + i].ToString() });
                     else

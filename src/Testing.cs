@@ -602,7 +602,7 @@ namespace Server
                 // The pass branch compares against the integer -1 and the fail branch against the
                 // text "-1". Fail_next_command is a string because it may also hold an
                 // error-to-command map.
-                if (command.Pass_next_command == (-1))
+                if (command.Pass_next_command == TEST_END_SIGN)
                     command.Command_state = TestState.Finish_Success;
                 else
                     command.Command_state = TestState.Pass;
@@ -610,7 +610,7 @@ namespace Server
             else
             {
                 // Fail_next_command is text, so the end sign is matched as the string "-1".
-                if (command.Fail_next_command == ((-1).ToString()))
+                if (command.Fail_next_command == TEST_END_SIGN.ToString())
                     command.Command_state = TestState.Finish_Fail;
                 else
                     command.Command_state = TestState.Fail;
