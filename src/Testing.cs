@@ -54,7 +54,7 @@ namespace Server
             switch (deviceType)
             {
                 case DeviceType.Robot:
-                    Testing.Robot_api = (Server.API.RobotAPI)(object)tested_robot;
+                    Testing.Robot_api = (Server.API.RobotAPI)tested_robot;
 
                     break;
                 default:
@@ -168,7 +168,7 @@ namespace Server
             Bit_test_pass = false;
             if (bit_errors != 0)
             {
-                long result = 1;
+                long bit_mask = 1;
                 // Only the low 32 bits of the long are examined. Higher bits are ignored.
                 int max_bit_number = 32;
 
@@ -179,11 +179,11 @@ namespace Server
                 // Builds a map from bit number to message for the current bit test and robot type.
                 // Dictionary.Add throws if the table holds two rows with the same bit number for
                 // that pair.
-                foreach (BitTestErrorMessage raw in Bit_test_error_messages_table)
+                foreach (BitTestErrorMessage row in Bit_test_error_messages_table)
                 {
-                    if ((raw.test_id == Current_bit_test_id) && (raw.robot_type == (int)Manager.Robot_info.Robot_type))
+                    if ((row.test_id == Current_bit_test_id) && (row.robot_type == (int)Manager.Robot_info.Robot_type))
                     {
-                        bit_error_messages_db.Add(raw.error_bit_number, raw.message);
+                        bit_error_messages_db.Add(row.error_bit_number, row.message);
                     }
                 }
                 /// Iterate over all the bits of bit_errors and check which bit is on. if it is on, Looking for
@@ -192,7 +192,7 @@ namespace Server
                 {
                     // For example, bit_errors = 5 has bits 0 and 2 set. Messages are added for
                     // whichever of those two bits has a table row, in ascending bit order.
-                    if ((bit_errors & result) != 0)
+                    if ((bit_errors & bit_mask) != 0)
                     {
                         if (bit_error_messages_db.ContainsKey(bit))
                         {
@@ -202,7 +202,7 @@ namespace Server
                             Bit_test_errors_bit.Add(bit);
                         }
                     }
-                    result = result << 1;
+                    bit_mask = bit_mask << 1;
                 }
                 // A non-zero value with no known bits still yields one message, so the message
                 // count stays above zero and the result reads as an error.
@@ -256,7 +256,7 @@ namespace Server
         /// <returns></returns>
         public static List<int> Get_bit_error_ids(int bit_test_id, RobotType robot_type, long error_number)
         {
-            long result = 1;
+            long bit_mask = 1;
             // Same 32-bit scan as Diagnostic_bit_result_handler, but it returns the bit numbers
             // instead of the messages. Bits with no table row are left out, so a value of 0 or one
             // with only unknown bits gives an empty list.
@@ -267,12 +267,12 @@ namespace Server
             /// table of Bit_test_error_message table in DB contains bit error name description and 
             /// hardware bit number. iterate over all errors of current bit test id and robot type and 
             /// add in dictionary bit name description and bit number in DB 
-            foreach (BitTestErrorMessage raw in Bit_test_error_messages_table)
+            foreach (BitTestErrorMessage row in Bit_test_error_messages_table)
             {
-                if ((raw.test_id == bit_test_id) && (raw.robot_type == (int)robot_type))
+                if ((row.test_id == bit_test_id) && (row.robot_type == (int)robot_type))
                 {
                     // Throws on a duplicate bit number for the same test and robot type.
-                    bit_error_messages_db.Add(raw.error_bit_number, raw.message);
+                    bit_error_messages_db.Add(row.error_bit_number, row.message);
                 }
             }
 
@@ -280,14 +280,14 @@ namespace Server
             /// and take the bit number from dictionary and add it to errorIds lists.
             for (int bit = 0; bit < max_bit_number; bit++)
             {
-                if ((error_number & result) != 0)
+                if ((error_number & bit_mask) != 0)
                 {
                     if (bit_error_messages_db.ContainsKey(bit))
                     {
                         errorIds.Add(bit);
                     }
                 }
-                result = result << 1;
+                bit_mask = bit_mask << 1;
             }
             return errorIds;
         }
@@ -383,11 +383,11 @@ namespace Server
                             if (db_complex_string.Count > 0)
                             {
                                 param_to_change = new Dictionary<int, string>();
-                                foreach (DBComplexStringParse raw in db_complex_string)
+                                foreach (DBComplexStringParse entry in db_complex_string)
                                 {
-                                    for (int i = 0; i < raw.range1.Count; i++)
+                                    for (int i = 0; i < entry.range1.Count; i++)
                                     {
-                                        param_to_change.Add(raw.range1[i], raw.range2[i].ToString());
+                                        param_to_change.Add(entry.range1[i], entry.range2[i].ToString());
                                     }
                                 }
                             }
@@ -420,12 +420,12 @@ namespace Server
                             if (db_complex_string.Count > 0)
                             {
                                 parameters = new List<byte>();
-                                foreach (DBComplexStringParse raw in db_complex_string)
+                                foreach (DBComplexStringParse entry in db_complex_string)
                                 {
-                                    for (int i = 0; i < raw.range1.Count; i++)
+                                    for (int i = 0; i < entry.range1.Count; i++)
                                     {
 
-                                        parameters.Add((byte)raw.range2[i]);
+                                        parameters.Add((byte)entry.range2[i]);
                                     }
                                 }
                             }
@@ -656,14 +656,14 @@ namespace Server
                         // Entries are checked in the order they are written in the string. The
                         // first error bit found among the current errors picks the next command,
                         // and its target is taken from range2 at the same position.
-                        foreach (DBComplexStringParse raw in db_complex_string)
+                        foreach (DBComplexStringParse entry in db_complex_string)
                         {
                             //search errors in test diagram db that defined to continue tets from new command
-                            foreach (int errorId in raw.range1)
+                            foreach (int errorId in entry.range1)
                             {
                                 if (Bit_test_errors_bit.Contains(errorId))
                                 {
-                                    next_command_id = raw.range2[raw.range1.FindIndex(a => a == errorId)];
+                                    next_command_id = entry.range2[entry.range1.FindIndex(a => a == errorId)];
                                     current_test.Current_command = current_test.Test_commands.Find(next_command => next_command.Command_id == next_command_id);
                                     test_end = false;
                                     break;
