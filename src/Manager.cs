@@ -1325,7 +1325,7 @@ namespace Server
                     {
                         foreach (SoftwareVerions software_table_row in Software_version_table)
                         {
-                            if (Robot_info.Robot_type.GetHashCode() == software_table_row.robot_type)
+                            if ((int)Robot_info.Robot_type == software_table_row.robot_type)
                             {
                                 foreach (int mainboard_version in software_table_row.mainboard_versions)
                                 {
@@ -1415,7 +1415,7 @@ namespace Server
         /// </summary>
         private static void Get_Comport_list()
         {
-            Search_robot_com_ports = new List<string>(new List<string>(Robot_api.Robot_communication_device.Get_ports_name()).Distinct().ToList());
+            Search_robot_com_ports = Robot_api.Robot_communication_device.Get_ports_name().Distinct().ToList();
             Search_robot_com_ports.Sort();
             //sort the com port with the last com port used first for this server session
             if (Properties.Settings.Default.Last_used_com_ports != null)
@@ -1900,11 +1900,11 @@ namespace Server
 
                     foreach (SoftwareVerions software_table_row in Software_version_table)
                     {
-                        if (Robot_info.Robot_type.GetHashCode() == software_table_row.robot_type)
+                        if ((int)Robot_info.Robot_type == software_table_row.robot_type)
                         {
                             foreach (int mainboard_version in software_table_row.mainboard_versions)
                             {
-                                if (Robot_info.Mainboard_version.GetHashCode() == mainboard_version)
+                                if (Robot_info.Mainboard_version == mainboard_version)
                                 {
                                     if (Robot_info.Software_release_id != software_table_row.software_version_release_id || (Robot_info.Software_release_id == software_table_row.software_version_release_id && Robot_info.Software_test_id != software_table_row.software_version_test_id))
                                     {
