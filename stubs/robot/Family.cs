@@ -1,8 +1,9 @@
 // Stand-in for the robot main board (a device), used by tests and tries.
 // The numbers that differ between the two board families (RS and RC). They are copied from the
-// back end's enums: message ids (RcAPI.6.cs / RsAPI_Functions.cs), miscellaneous sub-types
-// (RcAPI.8.cs / RsAPI.5.cs), EEPROM ids (RcAPI.7.cs / RsAPI.4.cs), telemetry offsets
-// (RcAPI.cs / RsAPI.cs) and A2D channels (RcAPI.6.cs / RsAPI_Functions.cs).
+// back end's enums: message ids (RcAPI.CommandEnumsLawnOptionsAndLogs.cs / RsAPI.LogsAndCommandEnums.cs),
+// miscellaneous sub-types (RcAPI.Enums.cs / RsAPI.Enums.cs), EEPROM ids (RcAPI.EepromParameterIds.cs /
+// RsAPI.EepromParameterIds.cs), telemetry offsets (RcAPI.cs / RsAPI.cs) and A2D channels
+// (RcAPI.CommandEnumsLawnOptionsAndLogs.cs / RsAPI.LogsAndCommandEnums.cs).
 
 namespace RobotStandIn;
 
