@@ -125,13 +125,13 @@ namespace Server.API
 
             // In Response_info[9], slot 0 holds the version name, slot 1 the robot serial and slot
             // 2 the mainboard serial.
-            Manager.Robot_info.Robot_serial_number = Response_info[9].api_parameters[1].parameter_string;
-            Manager.Robot_info.Mainboard_serial_number = Response_info[9].api_parameters[2].parameter_string;
-            Manager.Robot_info.Mainboard_version_name = Response_info[9].api_parameters[0].parameter_string;
+            Manager.Robot_info.Robot_serial_number = Response_info[(int)ApiMessageId.eeprom_string_get].api_parameters[1].parameter_string;
+            Manager.Robot_info.Mainboard_serial_number = Response_info[(int)ApiMessageId.eeprom_string_get].api_parameters[2].parameter_string;
+            Manager.Robot_info.Mainboard_version_name = Response_info[(int)ApiMessageId.eeprom_string_get].api_parameters[0].parameter_string;
 
             // The mainboard serial is also kept outside Robot_info, in
             // Manager.last_mainboard_serial.
-            Manager.last_mainboard_serial = Response_info[9].api_parameters[2].parameter_string;
+            Manager.last_mainboard_serial = Response_info[(int)ApiMessageId.eeprom_string_get].api_parameters[2].parameter_string;
         }
 
 
@@ -145,90 +145,90 @@ namespace Server.API
             // Slot 0 always holds the subtype number, so a reader can tell which layout the other
             // slots carry. No case handles other subtypes. For those, only slot 0 changes and the
             // other slots keep their earlier contents.
-            Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[0].parameter = (int)miscellaneous_message_type;
+            Response_info[(int)ApiMessageId.miscellaneous].api_parameters[0].parameter = (int)miscellaneous_message_type;
 
             switch (miscellaneous_message_type)
             {
                 case (MiscellaneousType.ds_nearby):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = incoming_packet[8];
                     }
                     break;
 
                 case (MiscellaneousType.vb_on_off):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[0].parameter = (int)miscellaneous_message_type;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[0].parameter = (int)miscellaneous_message_type;
                     }
                     break;
 
                 case (MiscellaneousType.eeprom_param_id_number):
                     {
                         // Two unsigned words are read, at offsets 8 and 10.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[2].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10);
                     }
                     break;
 
                 case (MiscellaneousType.mainboard_current_consumption):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);
                     }
                     break;
 
                 case (MiscellaneousType.battery_current_calibration):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
                     }
                     break;
 
                 case (MiscellaneousType.mow_configuration):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = incoming_packet[8];
                         // The signed word starts at the odd offset 9, between single bytes at 8
                         // and 11, so it spans bytes 9 and 10.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 9));
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[3].parameter = incoming_packet[11];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 9));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[3].parameter = incoming_packet[11];
                     }
                     break;
 
                 case (MiscellaneousType.drive_configuration):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[3].parameter = incoming_packet[12];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[4].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_ROBOT_BUTTONS));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[3].parameter = incoming_packet[12];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[4].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 13));
                     }
                     break;
 
                 case (MiscellaneousType.bluetooth_mainboard_serial_number):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];                      
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = incoming_packet[8];                      
                     }
                     break;
 
 
                 case (MiscellaneousType.bluetooth_device_name):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = incoming_packet[8];
                     }
                     break;
 
                 case (MiscellaneousType.bluetooth_test):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = incoming_packet[8];
                         // The string is reset before the loop because the loop appends with +=.
                         // Without the reset, the text would grow onto the previous reply's text.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter_string = string.Empty;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter_string = string.Empty;
                         // Twelve bytes from offsets 9 to 20 each become the char with that code.
                         // The byte at offset 8 stays in the numeric field of the same slot.
-                        for (int i = 0; i <= 11; i++) Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter_string += (Convert.ToChar(incoming_packet[9 + i]).ToString());
+                        for (int i = 0; i <= 11; i++) Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter_string += (Convert.ToChar(incoming_packet[9 + i]).ToString());
                     }
                     break;
 
                 case (MiscellaneousType.bluetooth_final_test):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = incoming_packet[8];
                     }
                     break;
 
@@ -236,10 +236,10 @@ namespace Server.API
                     {
                         // Here slot order differs from byte order: offset 8 goes to slot 2, offset
                         // 10 to slot 1 and offset 12 to slot 4.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[4].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 12));
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[3].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_SOFTWARE_VERSION));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[2].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[4].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 12));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[3].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 14));
                     }
                     break;
 
@@ -247,60 +247,60 @@ namespace Server.API
                     {
                         // Each of these bytes is copied whole into its own slot, one byte per
                         // slot.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = incoming_packet[9];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[3].parameter = incoming_packet[10];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[4].parameter = incoming_packet[11];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[5].parameter = incoming_packet[12];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[6].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_ROBOT_BUTTONS];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[7].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_SOFTWARE_VERSION];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[8].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_SOFTWARE_VERSION_RELEASE_ID];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[9].parameter = incoming_packet[16];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[10].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_HARDWARE_VERSION_ID];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[11].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_DRIVE_LEFT_PWM];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[12].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_PWM];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_ROBOT_BUTTONS].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_DRIVE_LEFT_CURRENT];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_SOFTWARE_VERSION].parameter = incoming_packet[21];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_SOFTWARE_VERSION_RELEASE_ID].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[16].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, 23);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_HARDWARE_VERSION_ID].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_MOW_RIGHT_SPEED);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_PWM].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_WIRE_LEFT_AMPLITUDE);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_DRIVE_LEFT_PWM].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_MOW_OVERCURRENT);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_DRIVE_LEFT_CURRENT].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_MOW_LEFT_PWM);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[21].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_MOW_RIGHT_CURRENT);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, 43);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[23].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_WIRE_LEFT_IN_OUT_COUNT);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_DRIVE_LEFT_SPEED].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_DRIVE_ODO_ROBOT_HEADING_DIRECTION];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_SPEED].parameter = incoming_packet[56];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_DRIVE_OVERCURRENT].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_DRIVE_ODO_ACCUMULATE_DISTANCE];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_MOW_LEFT_PWM].parameter = incoming_packet[58];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_MOW_RIGHT_PWM].parameter = incoming_packet[59];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_MOW_LEFT_SPEED].parameter = incoming_packet[60];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[30].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_DRIVE_ODO_LEFT_TICKS];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_MOW_RIGHT_SPEED].parameter = incoming_packet[62];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[32].parameter = incoming_packet[63];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_MOW_LEFT_CURRENT].parameter = incoming_packet[64];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[34].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_DRIVE_ODO_RIGHT_TICKS];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_MOW_RIGHT_CURRENT].parameter = incoming_packet[66];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[36].parameter = incoming_packet[67];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_MOW_LEFT_TEMPERATURE].parameter = incoming_packet[68];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_MOW_RIGHT_TEMPERATURE].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_HUMIDITY_READING];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = incoming_packet[8];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[2].parameter = incoming_packet[9];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[3].parameter = incoming_packet[10];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[4].parameter = incoming_packet[11];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[5].parameter = incoming_packet[12];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[6].parameter = incoming_packet[13];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[7].parameter = incoming_packet[14];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[8].parameter = incoming_packet[15];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[9].parameter = incoming_packet[16];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[10].parameter = incoming_packet[17];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[11].parameter = incoming_packet[18];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[12].parameter = incoming_packet[19];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[13].parameter = incoming_packet[20];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[14].parameter = incoming_packet[21];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[15].parameter = incoming_packet[22];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[16].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, 23);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[17].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, 31);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[19].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, 47);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[18].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, 39);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[20].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, 27);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[21].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, 35);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[22].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, 43);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[23].parameter = (int)GlobalFunctions.Convert_byte_array_to_ulong_value(incoming_packet, 51);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[24].parameter = incoming_packet[55];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[25].parameter = incoming_packet[56];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[26].parameter = incoming_packet[57];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[27].parameter = incoming_packet[58];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[28].parameter = incoming_packet[59];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[29].parameter = incoming_packet[60];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[30].parameter = incoming_packet[61];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[31].parameter = incoming_packet[62];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[32].parameter = incoming_packet[63];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[33].parameter = incoming_packet[64];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[34].parameter = incoming_packet[65];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[35].parameter = incoming_packet[66];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[36].parameter = incoming_packet[67];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[37].parameter = incoming_packet[68];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[38].parameter = incoming_packet[69];
                         // Bits 0 to 6 of one status byte are split into seven slots, each holding
                         // 0 or 1. Bit 7 is not stored. A byte of 0x05 sets the first and third of
                         // these slots and clears the rest.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_MOW_OVERCURRENT].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_FRONT_WHEEL_ODO_TICKS] & 0x01;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_ACCELEROMETER_X].parameter = (incoming_packet[API_MSG_TYPE_RS_TELEMETRY_FRONT_WHEEL_ODO_TICKS] >> 1) & 0x01;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[41].parameter = (incoming_packet[API_MSG_TYPE_RS_TELEMETRY_FRONT_WHEEL_ODO_TICKS] >> 2) & 0x01;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_ACCELEROMETER_Y].parameter = (incoming_packet[API_MSG_TYPE_RS_TELEMETRY_FRONT_WHEEL_ODO_TICKS] >> 3) & 0x01;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[43].parameter = (incoming_packet[API_MSG_TYPE_RS_TELEMETRY_FRONT_WHEEL_ODO_TICKS] >> 4) & 0x01;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_ACCELEROMETER_Z].parameter = (incoming_packet[API_MSG_TYPE_RS_TELEMETRY_FRONT_WHEEL_ODO_TICKS] >> 5) & 0x01;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[45].parameter = (incoming_packet[API_MSG_TYPE_RS_TELEMETRY_FRONT_WHEEL_ODO_TICKS] >> 6) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[39].parameter = incoming_packet[70] & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[40].parameter = (incoming_packet[70] >> 1) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[41].parameter = (incoming_packet[70] >> 2) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[42].parameter = (incoming_packet[70] >> 3) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[43].parameter = (incoming_packet[70] >> 4) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[44].parameter = (incoming_packet[70] >> 5) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[45].parameter = (incoming_packet[70] >> 6) & 0x01;
                        // A word at offsets 71 and 72 comes first, and single bytes from offset 73
                        // onward follow it.
-                       Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_WIRE_STATE].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 71);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_WIRE_LEFT_AMPLITUDE].parameter = incoming_packet[73];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_WIRE_RIGHT_AMPLITUDE].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_HANDLE_STATE];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_WIRE_GAIN].parameter = incoming_packet[API_MSG_TYPE_RS_TELEMETRY_HANDLE_READING];
+                       Response_info[(int)ApiMessageId.miscellaneous].api_parameters[46].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 71);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[47].parameter = incoming_packet[73];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[48].parameter = incoming_packet[74];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[49].parameter = incoming_packet[75];
                     }
                     break;
 
@@ -308,9 +308,9 @@ namespace Server.API
                     {
                         // The text goes into slot 0's string, while slot 0's number still holds
                         // the subtype. The string is cleared first because the loop appends.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[0].parameter_string = string.Empty;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[0].parameter_string = string.Empty;
                         // Twelve bytes from offsets 8 to 19 each become one char.
-                        for (int i = 0; i <= 11; i++) Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[0].parameter_string += (Convert.ToChar(incoming_packet[8 + i]).ToString());
+                        for (int i = 0; i <= 11; i++) Response_info[(int)ApiMessageId.miscellaneous].api_parameters[0].parameter_string += (Convert.ToChar(incoming_packet[8 + i]).ToString());
                     }
                     break;
 
@@ -319,54 +319,54 @@ namespace Server.API
                         // Bits 0 and 1 form one field of 0 to 3, and bits 2 to 7 go one each into
                         // slots 2 to 7. A byte of 0x0D gives slot 1 = 1, slot 2 = 1, slot 3 = 1
                         // and zero in slots 4 to 7.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8] & 0x03;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = (incoming_packet[8] >> 2) & 0x01;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[3].parameter = (incoming_packet[8] >> 3) & 0x01;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[4].parameter = (incoming_packet[8] >> 4) & 0x01;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[5].parameter = (incoming_packet[8] >> 5) & 0x01;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[6].parameter = (incoming_packet[8] >> 6) & 0x01;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[7].parameter = (incoming_packet[8] >> 7) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = incoming_packet[8] & 0x03;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[2].parameter = (incoming_packet[8] >> 2) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[3].parameter = (incoming_packet[8] >> 3) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[4].parameter = (incoming_packet[8] >> 4) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[5].parameter = (incoming_packet[8] >> 5) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[6].parameter = (incoming_packet[8] >> 6) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[7].parameter = (incoming_packet[8] >> 7) & 0x01;
 
                         // Byte 9 packs a three-bit field (0 to 7) in bits 0 to 2 and a two-bit
                         // field (0 to 3) in bits 3 and 4. Bits 5 to 7 are not stored.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[9].parameter = incoming_packet[9] & 0x07;
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[10].parameter = (incoming_packet[9] >> 3) & 0x03;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[9].parameter = incoming_packet[9] & 0x07;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[10].parameter = (incoming_packet[9] >> 3) & 0x03;
 
                         // Slot 11 keeps the whole byte with its top bit included, while slot 8
                         // repeats that top bit alone: 0x85 gives 133 and 1.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[11].parameter = incoming_packet[10];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[8].parameter = (incoming_packet[10] >> 7) & 0x01;
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[11].parameter = incoming_packet[10];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[8].parameter = (incoming_packet[10] >> 7) & 0x01;
 
                         // This is a word at offsets 11 and 12, read after the three single bytes
                         // above.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[12].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 11);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[API_MSG_TYPE_RS_TELEMETRY_ROBOT_BUTTONS].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_ROBOT_BUTTONS);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[12].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 11);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[13].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 13);
                     }
                     break;
 
                 case (MiscellaneousType.eeprom_params_check_default):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);
                     }
                     break;
 
                 case (MiscellaneousType.rom_memory_partition_crc):
                     {
                         // Two unsigned words are read, at offsets 8 and 10, into slots 1 and 2.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[2].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 10);
                     }
                     break;
 
                 case (MiscellaneousType.menu_place_id_get):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);                    
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);                    
                     }
                     break;
 
                 case (MiscellaneousType.inactive_time_set):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = incoming_packet[8];
                     }
                     break;
 
@@ -374,14 +374,14 @@ namespace Server.API
                     {
                         // The table is read only when the length byte exceeds this threshold.
                         // Shorter replies leave the slots as they were.
-                        if (incoming_packet[1] > API_MSG_TYPE_RS_TELEMETRY_ACCELEROMETER_X) 
+                        if (incoming_packet[1] > 40) 
                         {
                             // Words are read from offset 8 while i stays at or below packet[1] -
                             // 9, and word i/2 goes to slot i/2 + 1. A length byte of 15 gives n =
                             // 6 and fills slots 1 to 4 from offsets 8, 10, 12 and 14.
                             for (int i = 0, n = incoming_packet[1] - 9; i <= n; i += 2)
                             {
-                                Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[i / 2 + 1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8 + i));
+                                Response_info[(int)ApiMessageId.miscellaneous].api_parameters[i / 2 + 1].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8 + i));
                             }
                         }                       
                     }
@@ -389,23 +389,23 @@ namespace Server.API
 
                 case (MiscellaneousType.coprocessor_get_settings):
                     {
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = incoming_packet[8];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = incoming_packet[8];
                         // Offset 8 is a single byte, so the two unsigned words after it start at
                         // the odd offsets 9 and 11.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 9);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[3].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 11);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[4].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_ROBOT_BUTTONS));
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[5].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_SOFTWARE_VERSION_RELEASE_ID));
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[6].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_HARDWARE_VERSION_ID));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[2].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 9);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[3].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 11);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[4].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 13));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[5].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 15));
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[6].parameter = GlobalFunctions.Convert_ushort_to_short(GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 17));
                     }
                     break;
 
                 case (MiscellaneousType.coprocessor_get_version):
                     {
                         // This reads a word at offsets 8 and 9, then single bytes at 10 and 11.
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[2].parameter = incoming_packet[10];
-                        Response_info[API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT].api_parameters[3].parameter = incoming_packet[11];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, 8);
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[2].parameter = incoming_packet[10];
+                        Response_info[(int)ApiMessageId.miscellaneous].api_parameters[3].parameter = incoming_packet[11];
                     }
                     break;
             }
