@@ -21,19 +21,19 @@ namespace Server.API
                 for (int i = 0; i < 10; i++)
                 {
                     DataRow row = table.NewRow();
-                    long drive_right_current =            GlobalFunctions.Get_eeprom_value_by_id(API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT + i, GlobalVariables.Eeprom_param_values, false);                 
-                    long battery_voltage =                GlobalFunctions.Get_eeprom_value_by_id(API_MSG_TYPE_RS_TELEMETRY_BATTERY_VOLT + i, GlobalVariables.Eeprom_param_values, false);
-                    long battery_cell_5_voltage =         GlobalFunctions.Get_eeprom_value_by_id(API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_5_VOLT + i, GlobalVariables.Eeprom_param_values, false);
-                    long operation_time =                 GlobalFunctions.Get_eeprom_value_by_id(227 + i, GlobalVariables.Eeprom_param_values, false);
-                    long stop_reason_type =               GlobalFunctions.Get_eeprom_value_by_id(237 + i, GlobalVariables.Eeprom_param_values, false);
-                    long zone_subzone_id =                GlobalFunctions.Get_eeprom_value_by_id(247 + i, GlobalVariables.Eeprom_param_values, false);
+                    long stop_event_date =                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_DATE_1 + i, GlobalVariables.Eeprom_param_values, false);                 
+                    long stop_event_time =                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_TIME_1 + i, GlobalVariables.Eeprom_param_values, false);
+                    long stop_event_number =              GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_NUMBER_1 + i, GlobalVariables.Eeprom_param_values, false);
+                    long operation_time =                 GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_COUNT_1 + i, GlobalVariables.Eeprom_param_values, false);
+                    long stop_reason_type =               GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_TYPE_1 + i, GlobalVariables.Eeprom_param_values, false);
+                    long zone_subzone_id =                GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_ZONE_1 + i, GlobalVariables.Eeprom_param_values, false);
 
                     row[0] = i + 1;
                     // -1 marks an erased date, while 65535 and 255 mark the other fields, as the
                     // erase method writes them.
-                    row[1] = drive_right_current != -1 ? GlobalFunctions.Convert_date_robot_to_pc(drive_right_current) : "Not Set"; //Date
-                    row[2] = battery_voltage != 65535 ? GlobalFunctions.Convert_time_minutes_robot_to_pc(battery_voltage).ToString() : "Not Set"; //Time
-                    row[3] = battery_cell_5_voltage != 65535 ? battery_cell_5_voltage.ToString() : "Not Set"; //Battery
+                    row[1] = stop_event_date != -1 ? GlobalFunctions.Convert_date_robot_to_pc(stop_event_date) : "Not Set"; //Date
+                    row[2] = stop_event_time != 65535 ? GlobalFunctions.Convert_time_minutes_robot_to_pc(stop_event_time).ToString() : "Not Set"; //Time
+                    row[3] = stop_event_number != 65535 ? stop_event_number.ToString() : "Not Set"; //Battery
                     row[4] = operation_time != 255 ? operation_time.ToString() : "Not Set"; //Cutting time
                     // A stop reason at or past the end of the name array gives an empty cell
                     // instead of an index error.
@@ -85,11 +85,11 @@ namespace Server.API
                 DataRow row = table.NewRow();
 
                 // The five fields use ten consecutive ids each, for example 32 to 41 for the date.
-                long battery_date           = GlobalFunctions.Get_eeprom_value_by_id(32  + i, GlobalVariables.Eeprom_param_values, false);
-                long battery_time           = GlobalFunctions.Get_eeprom_value_by_id(API_MSG_TYPE_RS_TELEMETRY_MAINBOARD_TEMPERATURE + i, GlobalVariables.Eeprom_param_values, false);
-                long battery_voltage        = GlobalFunctions.Get_eeprom_value_by_id(API_MSG_TYPE_RS_TELEMETRY_CHARGE_PWM + i, GlobalVariables.Eeprom_param_values, false);
-                long battery_capacity       = GlobalFunctions.Get_eeprom_value_by_id(131 + i, GlobalVariables.Eeprom_param_values, false);
-                long operation_time_minutes = GlobalFunctions.Get_eeprom_value_by_id(97  + i, GlobalVariables.Eeprom_param_values, false);
+                long battery_date           = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_DATE_1 + i, GlobalVariables.Eeprom_param_values, false);
+                long battery_time           = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_TIME_1 + i, GlobalVariables.Eeprom_param_values, false);
+                long battery_voltage        = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_VOLT_1 + i, GlobalVariables.Eeprom_param_values, false);
+                long battery_capacity       = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_CAPACITY_1 + i, GlobalVariables.Eeprom_param_values, false);
+                long operation_time_minutes = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_MINUTES_1 + i, GlobalVariables.Eeprom_param_values, false);
 
                 row[0] = i + 1;
                 row[1] = battery_date != -1           ? GlobalFunctions.Convert_date_robot_to_pc(battery_date) : "Not Set"; //Date
@@ -113,12 +113,12 @@ namespace Server.API
         {
             for (int i = 0; i < 10; i++)
             {
-                Update_eeprom(API_MSG_TYPE_RS_TELEMETRY_DRIVE_RIGHT_CURRENT + i,  -1);                 
-                Update_eeprom(API_MSG_TYPE_RS_TELEMETRY_BATTERY_VOLT + i,         65535);
-                Update_eeprom(API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_5_VOLT + i,  65535);
-                Update_eeprom(227 + i,                                            255);
-                Update_eeprom(237 + i,                                            255);
-                Update_eeprom(247 + i,                                            255);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_DATE_1 + i, -1);                 
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_TIME_1 + i, 65535);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_NUMBER_1 + i, 65535);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_COUNT_1 + i, 255);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_TYPE_1 + i, 255);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_ZONE_1 + i, 255);
             }
         }
 
@@ -131,11 +131,11 @@ namespace Server.API
         {
             for (int i = 0; i < 10; i++)
             {
-                Update_eeprom(32  + i,                                            -1);
-                Update_eeprom(API_MSG_TYPE_RS_TELEMETRY_MAINBOARD_TEMPERATURE + i,65535);
-                Update_eeprom(API_MSG_TYPE_RS_TELEMETRY_CHARGE_PWM + i,           65535);
-                Update_eeprom(131 + i,                                            65535);
-                Update_eeprom(97  + i,                                            65535);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_DATE_1 + i, -1);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_TIME_1 + i, 65535);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_VOLT_1 + i, 65535);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_CAPACITY_1 + i, 65535);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_MINUTES_1 + i, 65535);
             }
         }
 
