@@ -296,24 +296,24 @@ namespace Server.API
             {
                 DataRow row = log_table.NewRow();
 
-                long day_count = GlobalFunctions.Get_eeprom_value_by_id(API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED + index, GlobalVariables.Eeprom_param_values, false);
-                long wire_amplitude = GlobalFunctions.Get_eeprom_value_by_id(API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_IN_OUT_COUNT + index, GlobalVariables.Eeprom_param_values, false);
-                long time_charge_event = GlobalFunctions.Get_eeprom_value_by_id(API_MSG_TYPE_RC_TELEMETRY_CHARGE_STAGE + index, GlobalVariables.Eeprom_param_values, false);
-                long bumper_status = GlobalFunctions.Get_eeprom_value_by_id(API_MSG_TYPE_RC_TELEMETRY_BUMPER_STATE + index, GlobalVariables.Eeprom_param_values, false);
-                long summary_event_enabled = GlobalFunctions.Get_eeprom_value_by_id(238 + index, GlobalVariables.Eeprom_param_values, false);
-                long operation_stop_reason = GlobalFunctions.Get_eeprom_value_by_id(248 + index, GlobalVariables.Eeprom_param_values, false);
-                long zone_id = GlobalFunctions.Get_eeprom_value_by_id(258 + index, GlobalVariables.Eeprom_param_values, false);
+                long stop_event_date = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_DATE_1 + index, GlobalVariables.Eeprom_param_values, false);
+                long stop_event_day_count = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_DAY_COUNT_1 + index, GlobalVariables.Eeprom_param_values, false);
+                long stop_event_time = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_TIME_1 + index, GlobalVariables.Eeprom_param_values, false);
+                long stop_event_number = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_NUMBER_1 + index, GlobalVariables.Eeprom_param_values, false);
+                long stop_event_count = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_COUNT_1 + index, GlobalVariables.Eeprom_param_values, false);
+                long operation_stop_reason = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_TYPE_1 + index, GlobalVariables.Eeprom_param_values, false);
+                long zone_id = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_ZONE_1 + index, GlobalVariables.Eeprom_param_values, false);
 
                 // This slot number is provisional and is replaced after sorting.
                 row[0] = index + 1;
                 // -1, 0xffff and 0xff are the values Erase_operation_log writes, and they are
                 // shown as "Not Set". The check for each field must match the value its erase
                 // writes.
-                row[1] = (day_count != -1) ? GlobalFunctions.Convert_date_robot_to_pc(day_count) : "Not Set";
-                row[2] = (wire_amplitude != -1) ? wire_amplitude.ToString() : "";
-                row[3] = (time_charge_event != 0xffff) ? GlobalFunctions.Convert_time_minutes_robot_to_pc(time_charge_event).ToString() : "Not Set";
-                row[4] = (bumper_status != 0xffff) ? bumper_status.ToString() : "Not Set";
-                row[5] = (summary_event_enabled != 0xff) ? summary_event_enabled.ToString() : "Not Set";
+                row[1] = (stop_event_date != -1) ? GlobalFunctions.Convert_date_robot_to_pc(stop_event_date) : "Not Set";
+                row[2] = (stop_event_day_count != -1) ? stop_event_day_count.ToString() : "";
+                row[3] = (stop_event_time != 0xffff) ? GlobalFunctions.Convert_time_minutes_robot_to_pc(stop_event_time).ToString() : "Not Set";
+                row[4] = (stop_event_number != 0xffff) ? stop_event_number.ToString() : "Not Set";
+                row[5] = (stop_event_count != 0xff) ? stop_event_count.ToString() : "Not Set";
                 // A stop reason beyond the name table leaves the cell empty instead of throwing.
                 row[6] = (operation_stop_reason < GlobalVariables.Operation_stop_reason_type_name.Length) ? GlobalVariables.Operation_stop_reason_type_name[operation_stop_reason] : "";
                 // A zone id of 255 or above, including the erased 0xff, shows "None".
@@ -355,22 +355,22 @@ namespace Server.API
             {
                 DataRow row = log_table.NewRow();
 
-                long date_log = GlobalFunctions.Get_eeprom_value_by_id(32 + index, GlobalVariables.Eeprom_param_values, false);
-                long operation_log = GlobalFunctions.Get_eeprom_value_by_id(137 + index, GlobalVariables.Eeprom_param_values, false);
-                long day_count_log = GlobalFunctions.Get_eeprom_value_by_id(54 + index, GlobalVariables.Eeprom_param_values, false);
-                long battery_volt_log = GlobalFunctions.Get_eeprom_value_by_id(127 + index, GlobalVariables.Eeprom_param_values, false);
-                long battery_capacity_log = GlobalFunctions.Get_eeprom_value_by_id(API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_3_ABSOLUTE_VOLT + index, GlobalVariables.Eeprom_param_values, false);
-                long battery_time_log = GlobalFunctions.Get_eeprom_value_by_id(117 + index, GlobalVariables.Eeprom_param_values, false);
+                long date_log = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_DATE_1 + index, GlobalVariables.Eeprom_param_values, false);
+                long time_log = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_TIME_1 + index, GlobalVariables.Eeprom_param_values, false);
+                long day_count_log = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_DAY_COUNT_1 + index, GlobalVariables.Eeprom_param_values, false);
+                long battery_volt_log = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_VOLT_1 + index, GlobalVariables.Eeprom_param_values, false);
+                long battery_capacity_log = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_CAPACITY_1 + index, GlobalVariables.Eeprom_param_values, false);
+                long operation_time_minutes_log = GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_MINUTES_1 + index, GlobalVariables.Eeprom_param_values, false);
 
                 // Column positions come from BatteryRunTimeLogColumns, so that enum must list
                 // columns in the same order as Battery_run_time_log_table_columns.
                 row[(int)BatteryRunTimeLogColumns.index] = index + 1;
                 row[(int)BatteryRunTimeLogColumns.date] = (date_log != -1) ? GlobalFunctions.Convert_date_robot_to_pc(date_log) : "Not Set";
                 row[(int)BatteryRunTimeLogColumns.day_count] = (day_count_log != -1) ? day_count_log.ToString() : "Not Set";
-                row[(int)BatteryRunTimeLogColumns.time] = (operation_log != 0xffff) ? GlobalFunctions.Convert_time_minutes_robot_to_pc(operation_log).ToString() : "Not Set";
+                row[(int)BatteryRunTimeLogColumns.time] = (time_log != 0xffff) ? GlobalFunctions.Convert_time_minutes_robot_to_pc(time_log).ToString() : "Not Set";
                 row[(int)BatteryRunTimeLogColumns.battery_voltage] = (battery_volt_log != 0xffff) ? battery_volt_log.ToString() : "Not Set";
                 row[(int)BatteryRunTimeLogColumns.battery_capacity] = (battery_capacity_log != 0xffff) ? battery_capacity_log.ToString() : "Not Set";
-                row[(int)BatteryRunTimeLogColumns.operation_time_minutes] = (battery_time_log != 0xffff) ? GlobalFunctions.Convert_time_minutes_robot_to_pc(battery_time_log).ToString() : "Not Set";
+                row[(int)BatteryRunTimeLogColumns.operation_time_minutes] = (operation_time_minutes_log != 0xffff) ? GlobalFunctions.Convert_time_minutes_robot_to_pc(operation_time_minutes_log).ToString() : "Not Set";
 
                 log_table.Rows.Add(row);
             }
@@ -387,13 +387,13 @@ namespace Server.API
 
             for (int index = 0; index < 10; index++)
             {
-                Update_eeprom(API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED + index, -1L);
-                Update_eeprom(API_MSG_TYPE_RC_TELEMETRY_WIRE_RIGHT_IN_OUT_COUNT + index, -1L);
-                Update_eeprom(API_MSG_TYPE_RC_TELEMETRY_CHARGE_STAGE + index, 0xffffL);
-                Update_eeprom(API_MSG_TYPE_RC_TELEMETRY_BUMPER_STATE + index, 0xffffL);
-                Update_eeprom(238 + index, 0xffL);
-                Update_eeprom(248 + index, 0xffL);
-                Update_eeprom(258 + index, 0xffL);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_DATE_1 + index, -1L);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_DAY_COUNT_1 + index, -1L);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_TIME_1 + index, 0xffffL);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_NUMBER_1 + index, 0xffffL);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_COUNT_1 + index, 0xffL);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_TYPE_1 + index, 0xffL);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_SYSTEM_OPERATION_STOP_EVENT_ZONE_1 + index, 0xffL);
             }
 
             Manager.Robot_check_connection(true, -1);
@@ -407,12 +407,12 @@ namespace Server.API
         {
             for (int index = 0; index < 10; index++)
             {
-                Update_eeprom(32 + index, -1L);
-                Update_eeprom(137 + index, 0xffffL);
-                Update_eeprom(54 + index, -1L);
-                Update_eeprom(127 + index, 0xffffL);
-                Update_eeprom(API_MSG_TYPE_RC_TELEMETRY_BATTERY_CELL_3_ABSOLUTE_VOLT + index, 0xffffL);
-                Update_eeprom(117 + index, 0xffffL);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_DATE_1 + index, -1L);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_TIME_1 + index, 0xffffL);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_DAY_COUNT_1 + index, -1L);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_VOLT_1 + index, 0xffffL);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_CAPACITY_1 + index, 0xffffL);
+                Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_BATTERY_RUN_TIME_MINUTES_1 + index, 0xffffL);
             }
         }
     }
