@@ -35,9 +35,9 @@ namespace Server.API
 
             // Two 16-bit words form one mask, high word from slot 3 and low from slot 4, each
             // masked to 0xffff so sign-extended shorts add no high bits.
-            long error = ((((Response_info[Manager.Get_robot_api_message_id("bit")].api_parameters[3].parameter) & 0xffff) << API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_PWM) + ((Response_info[Manager.Get_robot_api_message_id("bit")].api_parameters[4].parameter) & 0xffff));
+            long error = ((((Response_info[Manager.Get_robot_api_message_id("bit")].api_parameters[3].parameter) & 0xffff) << 16) + ((Response_info[Manager.Get_robot_api_message_id("bit")].api_parameters[4].parameter) & 0xffff));
 
-            long warning = (((((Response_info[Manager.Get_robot_api_message_id("bit")].api_parameters[5].parameter) & 0xffff) << API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_PWM) + ((Response_info[Manager.Get_robot_api_message_id("bit")].api_parameters[6].parameter) & 0xffff)));
+            long warning = (((((Response_info[Manager.Get_robot_api_message_id("bit")].api_parameters[5].parameter) & 0xffff) << 16) + ((Response_info[Manager.Get_robot_api_message_id("bit")].api_parameters[6].parameter) & 0xffff)));
             List<string> names = new List<string>();
             List<string> vals = new List<string>();
             names.Add("Number of output parameters");
