@@ -6,7 +6,7 @@ namespace Server.API
     {
         // Offsets in a miscellaneous reply: the length byte, the two-byte type at 6, data byte n at 7 + n.
         private const int DATA_LENGTH_POS = Global_Variables.GlobalVariables.COM_PACKET_INDEX_MESSAGE_SIZE;
-        private const int DATA_FORMAT_POS = Global_Variables.GlobalVariables.API_MSG_TYPE_EEPROM_PARAM_GET_INDEX_PARAM_VALUE;
+        private const int DATA_FORMAT_POS = 6;
         private const int DATA_BYTE_1_POS = 8;
         private const int DATA_BYTE_2_POS = 9;
         private const int DATA_BYTE_3_POS = 10;
@@ -70,11 +70,11 @@ namespace Server.API
         {
             // The reply type is a two-byte value at DATA_FORMAT_POS. A value with no matching case
             // only updates parameter 0.
-            MiscellaneousType scoping_by = (MiscellaneousType)GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, DATA_FORMAT_POS);
+            MiscellaneousType miscellaneous_message_type = (MiscellaneousType)GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, DATA_FORMAT_POS);
             // Parameter 0 always carries the reply type, so a reader can tell which layout the
             // remaining parameters follow.
-            Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[0].parameter = (int)scoping_by;
-            switch (scoping_by)
+            Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[0].parameter = (int)miscellaneous_message_type;
+            switch (miscellaneous_message_type)
             {
                 case MiscellaneousType.ds_nearby:
                     {
@@ -178,8 +178,8 @@ namespace Server.API
                         Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[1].parameter_string = String.Empty;
                         // Each byte becomes the char with the same code (0 to 255). A zero byte is
                         // kept as '\0' inside the string rather than ending it, so the length is
-                        // always API_MSG_TYPE_RC_TELEMETRY_SOFTWARE_VERSION_RELEASE_ID characters.
-                        for (byte incoming_bytes = 0; incoming_bytes < API_MSG_TYPE_RC_TELEMETRY_SOFTWARE_VERSION_RELEASE_ID; incoming_bytes++)
+                        // always 12 characters.
+                        for (byte incoming_bytes = 0; incoming_bytes < 12; incoming_bytes++)
                         {
                             Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[1].parameter_string += Convert.ToChar(incoming_packet[DATA_BYTE_1_POS + incoming_bytes]).ToString();
                         }
@@ -275,7 +275,7 @@ namespace Server.API
                         Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[1].parameter_string = String.Empty;
                         // The text starts one byte later than in the marker reply, at
                         // DATA_BYTE_2_POS, because byte 1 holds the status.
-                        for (byte incoming_bytes = 0; incoming_bytes < API_MSG_TYPE_RC_TELEMETRY_SOFTWARE_VERSION_RELEASE_ID; incoming_bytes++)
+                        for (byte incoming_bytes = 0; incoming_bytes < 12; incoming_bytes++)
                         {
                             Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[1].parameter_string += Convert.ToChar(incoming_packet[DATA_BYTE_2_POS + incoming_bytes]).ToString();
                         }
@@ -327,7 +327,7 @@ namespace Server.API
                         // the reply type held in its numeric value. The string is reset first so
                         // it does not grow across replies.
                         Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[0].parameter_string = String.Empty;
-                        for (byte incoming_bytes = 0; incoming_bytes < API_MSG_TYPE_RC_TELEMETRY_SOFTWARE_VERSION_RELEASE_ID; incoming_bytes++)
+                        for (byte incoming_bytes = 0; incoming_bytes < 12; incoming_bytes++)
                         {
                             Response_info[API_MSG_TYPE_RC_TELEMETRY_DRIVE_RIGHT_SPEED].api_parameters[0].parameter_string += Convert.ToChar(incoming_packet[DATA_BYTE_1_POS + incoming_bytes]).ToString();
                         }
@@ -362,9 +362,9 @@ namespace Server.API
                 case MiscellaneousType.coprocessor_get_wire_history_frequencies_table:
                     {
                         // When the length byte does not exceed
-                        // API_MSG_TYPE_RC_TELEMETRY_WIRE_GAIN, no table parameters are written.
+                        // 40, no table parameters are written.
                         // The previous values stay in place.
-                        if (incoming_packet[DATA_LENGTH_POS] > API_MSG_TYPE_RC_TELEMETRY_WIRE_GAIN)
+                        if (incoming_packet[DATA_LENGTH_POS] > 40)
                         {
                             // Two bytes are read per entry, and entry k goes to parameter k + 1.
                             // For example, if the length minus DATA_BYTE_2_POS is 6, offsets 0, 2,
