@@ -132,10 +132,10 @@ namespace Server.API
             Response_info[2].api_parameters[73].parameter = (API_MSG_TYPE_RS_TELEMETRY_IR_SENSORS < Length) ? ((incoming_packet[API_MSG_TYPE_RS_TELEMETRY_IR_SENSORS] & 0x02) >> 1) : 0;
             // The motors direction byte is split into bits 0 to 3 across four slots, each stored
             // as 0 or 1. Bits 4 to 7 are not stored.
-            Response_info[2].api_parameters[API_MSG_TYPE_RS_TELEMETRY_HANDLE_STATE].parameter = (API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION < Length) ? ((incoming_packet[API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION] & 0x01) >> 0) : 0;
-            Response_info[2].api_parameters[API_MSG_TYPE_RS_TELEMETRY_HANDLE_READING].parameter = (API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION < Length) ? ((incoming_packet[API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION] & 0x02) >> 1) : 0;
-            Response_info[2].api_parameters[API_MSG_TYPE_RS_TELEMETRY_BATTERY_CAPACITY_MAX].parameter = (API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION < Length) ? ((incoming_packet[API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION] & 0x04) >> 2) : 0;
-            Response_info[2].api_parameters[API_MSG_TYPE_RS_TELEMETRY_BATTERY_VOLT].parameter = (API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION < Length) ? ((incoming_packet[API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION] & 0x08) >> 3) : 0;
+            Response_info[2].api_parameters[74].parameter = (API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION < Length) ? ((incoming_packet[API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION] & 0x01) >> 0) : 0;
+            Response_info[2].api_parameters[75].parameter = (API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION < Length) ? ((incoming_packet[API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION] & 0x02) >> 1) : 0;
+            Response_info[2].api_parameters[76].parameter = (API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION < Length) ? ((incoming_packet[API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION] & 0x04) >> 2) : 0;
+            Response_info[2].api_parameters[77].parameter = (API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION < Length) ? ((incoming_packet[API_MSG_TYPE_RS_TELEMETRY_MOTORS_DIRECTION] & 0x08) >> 3) : 0;
             Response_info[2].api_parameters[78].parameter = (API_MSG_TYPE_RS_TELEMETRY_SYSTEM_SWITCH_VOLTAGE < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_SYSTEM_SWITCH_VOLTAGE) : 0;
 
             Response_info[2].api_parameters[79].parameter = (API_MSG_TYPE_RS_TELEMETRY_SYSTEM_TIME < Length) ? incoming_packet[API_MSG_TYPE_RS_TELEMETRY_SYSTEM_TIME] : 0;
@@ -159,17 +159,17 @@ namespace Server.API
             // Convert_ushort_to_short.
             Response_info[2].api_parameters[93].parameter = (API_MSG_TYPE_RS_TELEMETRY_WIRE_LEFT_PHASE_SHIFT < Length) ? Convert_ushort_to_short(Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_WIRE_LEFT_PHASE_SHIFT)) : 0;
             Response_info[2].api_parameters[94].parameter = (API_MSG_TYPE_RS_TELEMETRY_WIRE_RIGHT_PHASE_SHIFT < Length) ? Convert_ushort_to_short(Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_WIRE_RIGHT_PHASE_SHIFT)) : 0;
-            Response_info[2].api_parameters[API_MSG_TYPE_RS_TELEMETRY_BATTERY_TEMPERATURE].parameter = (API_MSG_TYPE_RS_TELEMETRY_WIRE_LEFT_SENSOR_GAIN < Length) ? Convert_ushort_to_short(Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_WIRE_LEFT_SENSOR_GAIN)) : 0;
-            Response_info[2].api_parameters[API_MSG_TYPE_RS_TELEMETRY_BATTERY_CAPACITY].parameter = (API_MSG_TYPE_RS_TELEMETRY_WIRE_RIGHT_SENSOR_GAIN < Length) ? Convert_ushort_to_short(Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_WIRE_RIGHT_SENSOR_GAIN)) : 0;
+            Response_info[2].api_parameters[95].parameter = (API_MSG_TYPE_RS_TELEMETRY_WIRE_LEFT_SENSOR_GAIN < Length) ? Convert_ushort_to_short(Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_WIRE_LEFT_SENSOR_GAIN)) : 0;
+            Response_info[2].api_parameters[96].parameter = (API_MSG_TYPE_RS_TELEMETRY_WIRE_RIGHT_SENSOR_GAIN < Length) ? Convert_ushort_to_short(Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_WIRE_RIGHT_SENSOR_GAIN)) : 0;
             // The eight absolute cell voltages are two-byte values read without a signed
             // conversion, like the plain cell voltages above.
             Response_info[2].api_parameters[97].parameter = (API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_1_ABSOLUTE_VOLT < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_1_ABSOLUTE_VOLT) : 0;
-            Response_info[2].api_parameters[API_MSG_TYPE_RS_TELEMETRY_BATTERY_CURRENT].parameter = (API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_2_ABSOLUTE_VOLT < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_2_ABSOLUTE_VOLT) : 0;
+            Response_info[2].api_parameters[98].parameter = (API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_2_ABSOLUTE_VOLT < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_2_ABSOLUTE_VOLT) : 0;
             Response_info[2].api_parameters[99].parameter = (API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_3_ABSOLUTE_VOLT < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_3_ABSOLUTE_VOLT) : 0;
             Response_info[2].api_parameters[100].parameter = (API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_4_ABSOLUTE_VOLT < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_4_ABSOLUTE_VOLT) : 0;
             Response_info[2].api_parameters[101].parameter = (API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_5_ABSOLUTE_VOLT < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_5_ABSOLUTE_VOLT) : 0;
-            Response_info[2].api_parameters[API_MSG_TYPE_RS_TELEMETRY_BATTERY_STATE].parameter = (API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_6_ABSOLUTE_VOLT < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_6_ABSOLUTE_VOLT) : 0;
-            Response_info[2].api_parameters[API_MSG_TYPE_RS_TELEMETRY_CHARGE_VOLT].parameter = (API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_7_ABSOLUTE_VOLT < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_7_ABSOLUTE_VOLT) : 0;
+            Response_info[2].api_parameters[102].parameter = (API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_6_ABSOLUTE_VOLT < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_6_ABSOLUTE_VOLT) : 0;
+            Response_info[2].api_parameters[103].parameter = (API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_7_ABSOLUTE_VOLT < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_7_ABSOLUTE_VOLT) : 0;
             Response_info[2].api_parameters[104].parameter = (API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_8_ABSOLUTE_VOLT < Length) ? (int)Convert_byte_array_to_ushort_value(incoming_packet, API_MSG_TYPE_RS_TELEMETRY_BATTERY_CELL_8_ABSOLUTE_VOLT) : 0;
 
             // This must stay after the slots for parameters 86 and 8 are written, so that
