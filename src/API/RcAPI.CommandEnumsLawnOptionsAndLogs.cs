@@ -199,18 +199,18 @@ namespace Server.API
 
             // Packs weekdays into one value, bit i set when inactive_days[i] is true. For example,
             // days 0 and 2 inactive gives 0x05, and all seven gives 0x7F.
-            int id_contol_packed_bcd = 0;
-            id_contol_packed_bcd |= (lawn_options_info.inactive_days[0] ? 0x01 : 0x00);
-            id_contol_packed_bcd |= (lawn_options_info.inactive_days[1] ? 0x02 : 0x00);
-            id_contol_packed_bcd |= (lawn_options_info.inactive_days[2] ? 0x04 : 0x00);
-            id_contol_packed_bcd |= (lawn_options_info.inactive_days[3] ? 0x08 : 0x00);
-            id_contol_packed_bcd |= (lawn_options_info.inactive_days[4] ? 0x10 : 0x00);
-            id_contol_packed_bcd |= (lawn_options_info.inactive_days[5] ? 0x20 : 0x00);
-            id_contol_packed_bcd |= (lawn_options_info.inactive_days[6] ? 0x40 : 0x00);
+            int inactive_days = 0;
+            inactive_days |= (lawn_options_info.inactive_days[0] ? 0x01 : 0x00);
+            inactive_days |= (lawn_options_info.inactive_days[1] ? 0x02 : 0x00);
+            inactive_days |= (lawn_options_info.inactive_days[2] ? 0x04 : 0x00);
+            inactive_days |= (lawn_options_info.inactive_days[3] ? 0x08 : 0x00);
+            inactive_days |= (lawn_options_info.inactive_days[4] ? 0x10 : 0x00);
+            inactive_days |= (lawn_options_info.inactive_days[5] ? 0x20 : 0x00);
+            inactive_days |= (lawn_options_info.inactive_days[6] ? 0x40 : 0x00);
 
-            if (id_contol_packed_bcd != GlobalFunctions.Get_eeprom_value_by_id(233, GlobalVariables.Eeprom_param_values, false))
+            if (inactive_days != GlobalFunctions.Get_eeprom_value_by_id(233, GlobalVariables.Eeprom_param_values, false))
             {
-                success &= Update_eeprom(233, (UInt32)id_contol_packed_bcd);
+                success &= Update_eeprom(233, (UInt32)inactive_days);
             }
 
             if (Convert.ToInt64(lawn_options_info.incative_time1_enable) != GlobalFunctions.Get_eeprom_value_by_id(311, GlobalVariables.Eeprom_param_values, false))
