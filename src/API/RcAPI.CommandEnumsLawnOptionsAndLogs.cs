@@ -192,9 +192,9 @@ namespace Server.API
         {
             bool success = true;
 
-            if (Convert.ToInt64(lawn_options_info.program_enable) != GlobalFunctions.Get_eeprom_value_by_id(290, GlobalVariables.Eeprom_param_values, false))
+            if (Convert.ToInt64(lawn_options_info.program_enable) != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM, GlobalVariables.Eeprom_param_values, false))
             {
-                success &= Update_eeprom(290, Convert.ToUInt32(lawn_options_info.program_enable));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM, Convert.ToUInt32(lawn_options_info.program_enable));
             }
 
             // Packs weekdays into one value, bit i set when inactive_days[i] is true. For example,
@@ -208,77 +208,77 @@ namespace Server.API
             inactive_days |= (lawn_options_info.inactive_days[5] ? 0x20 : 0x00);
             inactive_days |= (lawn_options_info.inactive_days[6] ? 0x40 : 0x00);
 
-            if (inactive_days != GlobalFunctions.Get_eeprom_value_by_id(233, GlobalVariables.Eeprom_param_values, false))
+            if (inactive_days != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, GlobalVariables.Eeprom_param_values, false))
             {
-                success &= Update_eeprom(233, (UInt32)inactive_days);
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_DAY, (UInt32)inactive_days);
             }
 
-            if (Convert.ToInt64(lawn_options_info.incative_time1_enable) != GlobalFunctions.Get_eeprom_value_by_id(311, GlobalVariables.Eeprom_param_values, false))
+            if (Convert.ToInt64(lawn_options_info.incative_time1_enable) != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_1, GlobalVariables.Eeprom_param_values, false))
             {
-                success &= Update_eeprom(311, Convert.ToUInt32(lawn_options_info.incative_time1_enable));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_1, Convert.ToUInt32(lawn_options_info.incative_time1_enable));
             }
 
-            if (Convert.ToInt64(lawn_options_info.incative_time2_enable) != GlobalFunctions.Get_eeprom_value_by_id(312, GlobalVariables.Eeprom_param_values, false))
+            if (Convert.ToInt64(lawn_options_info.incative_time2_enable) != GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_2, GlobalVariables.Eeprom_param_values, false))
             {
-                success &= Update_eeprom(312, Convert.ToUInt32(lawn_options_info.incative_time2_enable));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_INACTIVE_HOUR_2, Convert.ToUInt32(lawn_options_info.incative_time2_enable));
             }
 
             // Hours are stored as minutes since midnight, so 13:30 is written as 810.
             // Convert.ToUInt32 throws OverflowException for a negative TimeSpan.
-            if (lawn_options_info.inactive_hour_from_1.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id(79, GlobalVariables.Eeprom_param_values, false))
+            if (lawn_options_info.inactive_hour_from_1.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_FROM, GlobalVariables.Eeprom_param_values, false))
             {
-                success &= Update_eeprom(79, Convert.ToUInt32(lawn_options_info.inactive_hour_from_1.TotalMinutes));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_FROM, Convert.ToUInt32(lawn_options_info.inactive_hour_from_1.TotalMinutes));
             }
 
-            if (lawn_options_info.inactive_hour_to_1.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id(81, GlobalVariables.Eeprom_param_values, false))
+            if (lawn_options_info.inactive_hour_to_1.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_TO, GlobalVariables.Eeprom_param_values, false))
             {
-                success &= Update_eeprom(81, Convert.ToUInt32(lawn_options_info.inactive_hour_to_1.TotalMinutes));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_1_TO, Convert.ToUInt32(lawn_options_info.inactive_hour_to_1.TotalMinutes));
             }
 
-            if (lawn_options_info.inactive_hour_from_2.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id(80, GlobalVariables.Eeprom_param_values, false))
+            if (lawn_options_info.inactive_hour_from_2.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_FROM, GlobalVariables.Eeprom_param_values, false))
             {
-                success &= Update_eeprom(80, Convert.ToUInt32(lawn_options_info.inactive_hour_from_2.TotalMinutes));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_FROM, Convert.ToUInt32(lawn_options_info.inactive_hour_from_2.TotalMinutes));
             }
 
-            if (lawn_options_info.inactive_hour_to_2.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id(82, GlobalVariables.Eeprom_param_values, false))
+            if (lawn_options_info.inactive_hour_to_2.TotalMinutes != (int)GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_TO, GlobalVariables.Eeprom_param_values, false))
             {
-                success &= Update_eeprom(82, Convert.ToUInt32(lawn_options_info.inactive_hour_to_2.TotalMinutes));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_PROGRAM_INACTIVE_HOUR_2_TO, Convert.ToUInt32(lawn_options_info.inactive_hour_to_2.TotalMinutes));
             }
 
             ///Programming zone ///
-            if (lawn_options_info.program_zones_enabled[0] != (GlobalFunctions.Get_eeprom_value_by_id(509, GlobalVariables.Eeprom_param_values, false) != 0))
+            if (lawn_options_info.program_zones_enabled[0] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN, GlobalVariables.Eeprom_param_values, false) != 0))
             {
-                success &= Update_eeprom(509, Convert.ToUInt32(lawn_options_info.program_zones_enabled[0]));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN, Convert.ToUInt32(lawn_options_info.program_zones_enabled[0]));
             }
 
-            if (lawn_options_info.program_zones_enabled[1] != (GlobalFunctions.Get_eeprom_value_by_id(510, GlobalVariables.Eeprom_param_values, false) != 0))
+            if (lawn_options_info.program_zones_enabled[1] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_A, GlobalVariables.Eeprom_param_values, false) != 0))
             {
-                success &= Update_eeprom(510, Convert.ToUInt32(lawn_options_info.program_zones_enabled[1]));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_A, Convert.ToUInt32(lawn_options_info.program_zones_enabled[1]));
             }
 
-            if (lawn_options_info.program_zones_enabled[2] != (GlobalFunctions.Get_eeprom_value_by_id(511, GlobalVariables.Eeprom_param_values, false) != 0))
+            if (lawn_options_info.program_zones_enabled[2] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_B, GlobalVariables.Eeprom_param_values, false) != 0))
             {
-                success &= Update_eeprom(511, Convert.ToUInt32(lawn_options_info.program_zones_enabled[2]));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_B, Convert.ToUInt32(lawn_options_info.program_zones_enabled[2]));
             }
 
-            if (lawn_options_info.program_zones_enabled[3] != (GlobalFunctions.Get_eeprom_value_by_id(512, GlobalVariables.Eeprom_param_values, false) != 0))
+            if (lawn_options_info.program_zones_enabled[3] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_1, GlobalVariables.Eeprom_param_values, false) != 0))
             {
-                success &= Update_eeprom(512, Convert.ToUInt32(lawn_options_info.program_zones_enabled[3]));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_1, Convert.ToUInt32(lawn_options_info.program_zones_enabled[3]));
             }
 
-            if (lawn_options_info.program_zones_enabled[4] != (GlobalFunctions.Get_eeprom_value_by_id(513, GlobalVariables.Eeprom_param_values, false) != 0))
+            if (lawn_options_info.program_zones_enabled[4] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_2, GlobalVariables.Eeprom_param_values, false) != 0))
             {
-                success &= Update_eeprom(513, Convert.ToUInt32(lawn_options_info.program_zones_enabled[4]));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_2, Convert.ToUInt32(lawn_options_info.program_zones_enabled[4]));
             }
 
-            if (lawn_options_info.program_zones_enabled[5] != (GlobalFunctions.Get_eeprom_value_by_id(514, GlobalVariables.Eeprom_param_values, false) != 0))
+            if (lawn_options_info.program_zones_enabled[5] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_3, GlobalVariables.Eeprom_param_values, false) != 0))
             {
-                success &= Update_eeprom(514, Convert.ToUInt32(lawn_options_info.program_zones_enabled[5]));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_3, Convert.ToUInt32(lawn_options_info.program_zones_enabled[5]));
             }
 
-            if (lawn_options_info.program_zones_enabled[6] != (GlobalFunctions.Get_eeprom_value_by_id(515, GlobalVariables.Eeprom_param_values, false) != 0))
+            if (lawn_options_info.program_zones_enabled[6] != (GlobalFunctions.Get_eeprom_value_by_id((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_4, GlobalVariables.Eeprom_param_values, false) != 0))
             {
-                success &= Update_eeprom(515, Convert.ToUInt32(lawn_options_info.program_zones_enabled[6]));
+                success &= Update_eeprom((int)EepromParameterId.API_EEPROM_PARAM_ID_ENABLE_PROGRAM_ZONE_MAIN_SUBZONE_4, Convert.ToUInt32(lawn_options_info.program_zones_enabled[6]));
             }
 
             return success;
