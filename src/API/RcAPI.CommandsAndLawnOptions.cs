@@ -67,9 +67,9 @@ namespace Server.API
 
             foreach (EepromParameterId param in Enum.GetValues(typeof(EepromParameterId)))
             {
-                // For an int-based enum, GetHashCode returns the underlying value, so keys are the
-                // raw ids. Two members sharing a value make Add throw ArgumentException.
-                params_names.Add(param.GetHashCode(), param.ToString());
+                // Keys are the raw ids. Two members sharing a value make Add throw
+                // ArgumentException.
+                params_names.Add((int)param, param.ToString());
             }
 
             return params_names;
@@ -84,7 +84,7 @@ namespace Server.API
 
             foreach (EepromStringId param in Enum.GetValues(typeof(EepromStringId)))
             {
-                param_names.Add(param.GetHashCode(), param.ToString());
+                param_names.Add((int)param, param.ToString());
             }
 
             return param_names;
@@ -99,7 +99,7 @@ namespace Server.API
 
             foreach (MiscellaneousType value in Enum.GetValues(typeof(MiscellaneousType)))
             {
-                miscellaneous_names.Add(value.GetHashCode(), value.ToString());
+                miscellaneous_names.Add((int)value, value.ToString());
             }
 
             return miscellaneous_names;

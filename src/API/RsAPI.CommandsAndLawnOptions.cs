@@ -156,10 +156,9 @@ namespace Server.API
             Dictionary<int, string> dictionary = new Dictionary<int, string>();
             foreach ( EepromParameterId parameter_id in Enum.GetValues(typeof(EepromParameterId)))
             {
-                // GetHashCode on an enum value returns its underlying integer, so keys are the
-                // parameter ids. Two members sharing a value would make Add throw on the duplicate
-                // key.
-                dictionary.Add(parameter_id.GetHashCode(), parameter_id.ToString());
+                // Keys are the parameter ids. Two members sharing a value would make Add throw on
+                // the duplicate key.
+                dictionary.Add((int)parameter_id, parameter_id.ToString());
             }
             return dictionary;
         }
@@ -169,7 +168,7 @@ namespace Server.API
             Dictionary<int, string> dictionary = new Dictionary<int, string>();
             foreach (EepromStringId string_id in Enum.GetValues(typeof(EepromStringId)))
             {
-                dictionary.Add(string_id.GetHashCode(), string_id.ToString());
+                dictionary.Add((int)string_id, string_id.ToString());
             }
             return dictionary;
         }
@@ -179,7 +178,7 @@ namespace Server.API
             Dictionary<int, string> dictionary = new Dictionary<int, string>();
             foreach (MiscellaneousType miscellaneous_id in Enum.GetValues(typeof(MiscellaneousType)))
             {
-                dictionary.Add(miscellaneous_id.GetHashCode(), miscellaneous_id.ToString());
+                dictionary.Add((int)miscellaneous_id, miscellaneous_id.ToString());
             }
             return dictionary;
         }
