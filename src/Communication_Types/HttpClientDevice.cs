@@ -101,7 +101,7 @@ namespace Server.Communication_Types
             Remote_server = REMOTE_TOOLKIT_SERVER_PRODUCTION_APP;
             Http_request_retry_wait_time = HTTP_REQUEST_RETRY_WAIT_TIME;
             Is_app_toolkit_connection = false;
-            Http_server_type = HttpServerType.Production.GetHashCode();
+            Http_server_type = (int)HttpServerType.Production;
             this.Robot_get_configuration_wait_time = ROBOT_GET_CONFIGURATION_WAIT_TIME;
 
             // http remote client
