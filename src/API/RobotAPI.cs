@@ -897,17 +897,16 @@ namespace Server.API
             int index = 0;
             try
             {
-                Response_info[Manager.Get_robot_api_message_id("eeprom_string_get")].api_parameters[Requested_string_id].parameter_string = String.Empty;
+                Response_info[Manager.Get_robot_api_message_id("eeprom_string_get")].api_parameters[Received_string_id].parameter_string = String.Empty;
 
                 // The string takes up the bytes between offset 6 and the trailing checksum. For
                 // example, a 12-byte frame carries 12-7 = 5 characters.
                 for (index = 0; index < incoming_packet[1] - 7; index++)
                 {
-                    // The string is stored in the slot of the last requested id,
-                    // Requested_string_id, not the id read from byte 5. Any exception, for example
-                    // an index outside the slots, is caught and logged and leaves a partial
-                    // string.
-                    Response_info[Manager.Get_robot_api_message_id("eeprom_string_get")].api_parameters[Requested_string_id].parameter_string += Convert.ToChar(incoming_packet[6 + index]).ToString();
+                    // The string is stored in the slot of the id the reply carries in byte 5,
+                    // Received_string_id. Any exception, for example an index outside the slots,
+                    // is caught and logged and leaves a partial string.
+                    Response_info[Manager.Get_robot_api_message_id("eeprom_string_get")].api_parameters[Received_string_id].parameter_string += Convert.ToChar(incoming_packet[6 + index]).ToString();
                 }
             }
             catch (Exception exc)

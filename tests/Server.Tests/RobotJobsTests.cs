@@ -48,9 +48,9 @@ namespace Server.Tests
         }
 
         [Theory]
-        [InlineData("COM7", GlobalVariables.RobotType.RS_robot)]
-        [InlineData("COM8", GlobalVariables.RobotType.RC_robot)]
-        public void Eeprom_parameters_and_strings_are_set_and_read_back(string port, GlobalVariables.RobotType type)
+        [InlineData("COM7", GlobalVariables.RobotType.RS_robot, "RS0001234", "MB0004321")]
+        [InlineData("COM8", GlobalVariables.RobotType.RC_robot, "RC0005678", "MB0008765")]
+        public void Eeprom_parameters_and_strings_are_set_and_read_back(string port, GlobalVariables.RobotType type, string robot_serial, string mainboard_serial)
         {
             BackEnd.Connect(port, type);
             Assert.Equal(99 % 7, GlobalFunctions.Get_eeprom_value_by_id(99, GlobalVariables.Eeprom_param_values));
@@ -71,6 +71,13 @@ namespace Server.Tests
 
             Assert.True(Manager.Set_robot_eeprom_string(5, "STRING FIVE"));
             Assert.Equal("STRING FIVE", Manager.Get_robot_eeprom_string_value_by_id(5));
+
+            // two string requests back to back, as the connection's and the settings' reads do: each reply keeps its own id
+            Manager.Robot_api.Response_info[Manager.Get_robot_api_message_id("eeprom_string_get")].api_parameters[1].parameter_string = String.Empty;
+            Manager.Robot_api.Robot_get_eeprom_string(1);
+            Manager.Robot_api.Robot_get_eeprom_string(2);
+            Assert.True(BackEnd.Until(() => Manager.Get_robot_eeprom_string_value_by_id(2) == mainboard_serial && Manager.Robot_api.Received_string_id == 2, 5000));
+            Assert.Equal(robot_serial, Manager.Get_robot_eeprom_string_value_by_id(1));
         }
 
         /// <summary>The frames with this message id that the board on port received since offset.</summary>
