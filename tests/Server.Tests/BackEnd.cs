@@ -20,33 +20,62 @@ namespace Server.Tests
     {
         public static readonly string Root = Find_root();
         private static readonly List<BaseEventArgs> events = new List<BaseEventArgs>();
+        // Where each board's log stood when a board was last connected: the settings read that follows comes after it.
+        private static readonly Dictionary<string, long> connected_log_lengths = new Dictionary<string, long>();
 
         static BackEnd()
         {
             // As the start runs: from the repository root, where the board links COM7 and COM8 are.
             Directory.SetCurrentDirectory(Root);
-            Publisher.Instance.Event_published += (sender, e) => { lock (events) events.Add(e); };
+            Publisher.Instance.Event_published += (sender, e) =>
+            {
+                lock (events)
+                {
+                    if (Is_connection(e))
+                        foreach (string port in new[] { "COM7", "COM8" })
+                            connected_log_lengths[port] = Board_log_length(port);
+                    events.Add(e);
+                }
+            };
             Manager.Add_new_device(GlobalVariables.DeviceType.Engineering_file, GlobalVariables.ConnectionType.Serial_port);
             Manager.Client_up();
         }
 
         /// <summary>
         /// Connects the board on port (COM7 = RS, COM8 = RC) unless it is the one connected, and
-        /// waits until its identity and settings are read.
+        /// waits until its identity and settings are read (for the connected one, the read that
+        /// followed its last connection).
         /// </summary>
         public static void Connect(string port, GlobalVariables.RobotType robot_type)
         {
+            int mark;
+            long offset;
             if (Manager.Robot_info.Robot_type == robot_type && Manager.Robot_api.Robot_communication_device.Get_port_name() == port)
-                return;
-            int mark = Mark();
-            long offset = Board_log_length(port);
-            Manager.Find_robot(true, port);
+                lock (events)
+                {
+                    mark = events.FindLastIndex(Is_connection);
+                    offset = connected_log_lengths[port];
+                }
+            else
+            {
+                mark = Mark();
+                offset = Board_log_length(port);
+                Manager.Find_robot(true, port);
+            }
             Assert.NotNull(Wait<ConnectedRobotChangeEvent>(mark, e => e.Robot_type == robot_type, 20000));
-            Assert.NotNull(Wait<EepromParametersResponseEvent>(mark, e => e.All_params_returned, 60000));
-            // The bundle ends by writing the debug bitmap (id 42) back: wait until the board has it.
+            Assert.NotNull(Wait<EepromParametersResponseEvent>(mark, e => e.All_params_returned && e.All_params_requested, 60000));
+            Assert.True(Until(() => !Manager.Robot_get_setting_enable));
+            // The read ends by writing the debug bitmap (id 42) back after the parameter values: wait until the board has it.
             string debug_bitmap_set = string.Format(" {0:X2} ", Manager.Get_robot_api_message_id("eeprom_param_set"));
-            Assert.True(Until(() => Board_frames(port, offset).Any(f => f.Length > 23 && f.Substring(8, 4) == debug_bitmap_set && f.Substring(18, 5) == "00 2A")));
+            string params_get = string.Format(" {0:X2} ", Manager.Get_robot_api_message_id("eeprom_params_get"));
+            Assert.True(Until(() => Board_frames(port, offset).SkipWhile(f => f.Length < 12 || f.Substring(8, 4) != params_get)
+                .Any(f => f.Length > 23 && f.Substring(8, 4) == debug_bitmap_set && f.Substring(18, 5) == "00 2A")));
             Thread.Sleep(50);
+        }
+
+        static bool Is_connection(BaseEventArgs e)
+        {
+            return e is ConnectedRobotChangeEvent connected && connected.Robot_type != GlobalVariables.RobotType.None;
         }
 
         /// <summary>The frames a board received since offset (its stand-in's log, one hex frame a line).</summary>
